@@ -1,0 +1,12 @@
+namespace Zalsania.Kernel.Layout
+{
+    /// <summary>
+    /// IsLayout tells an item that holds other items apart from a plain leaf item.
+    /// </summary>
+    public interface ILayoutItem<out TKey> : ILayoutItem
+    {
+        TKey Key { get; }
+
+        bool IsLayout { get; }
+    }
+}
