@@ -11,7 +11,7 @@ namespace Zalsania.Kernel.Extensions {
 
     private static readonly DictionaryConverter dictionaryConverter = new DictionaryConverter();
 
-    public static IDictionary<string, object> ToDictionary(object dataObject) {
+    public static IDictionary<string, object> ToDictionary(this object dataObject) {
       return dictionaryConverter.ToDictionary(dataObject);
     }
 

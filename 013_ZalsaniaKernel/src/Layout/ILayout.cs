@@ -9,4 +9,8 @@ namespace Zalsania.Kernel.Layout
     {
         IEnumerable<T> Items { get; }
     }
+
+    public interface ILayout<out T, out TKey> : ILayout<T>, ILayoutItem<TKey> where T : ILayoutItem<TKey>
+    {
+    }
 }

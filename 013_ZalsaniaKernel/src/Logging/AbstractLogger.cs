@@ -90,6 +90,12 @@ namespace Zalsania.Kernel.Logging
     }
     public abstract class AbstractExceptionLogger : AbstractLogger, IExceptionLogger
     {
+        protected AbstractExceptionLogger(IExceptionFormatter exceptionFormatter = null, IObjectFormatter objectFormatter = null)
+            : base(objectFormatter)
+        {
+            ExceptionFormatter = exceptionFormatter ?? new DefaultExceptionFormatter();
+        }
+
         protected override string ToStringMessage(object message)
         {
             var exception = message as Exception;

@@ -79,7 +79,7 @@ namespace Zalsania.Logging.Configuration
             }
             catch (Exception exception)
             {
-                Logger.Log(exception, Level.AllWithException);
+                Logger.Log(exception, Level.All);
                 return null;
             }
         }
@@ -176,7 +176,7 @@ namespace Zalsania.Logging.Configuration
                                                                       // appender; the remaining appenders are still
                                                                       // examined.
                                                                       Logger.Log(exception,
-                                                                                 Level.InfoWithException);
+                                                                                 Level.Info);
                                                                       return false;
                                                                   }
                                                               });
@@ -266,7 +266,7 @@ namespace Zalsania.Logging.Configuration
                 }
                 catch (Exception exception)
                 {
-                    Logger.Log(exception, Level.InfoWithException);
+                    Logger.Log(exception, Level.Info);
                     return null;
                 }
             }

@@ -1,6 +1,5 @@
 using System.IO;
 using System.Runtime.Serialization.Json;
-using System.Text;
 
 namespace Zalsania.Kernel.Logging.Serialization {
     /// <summary>
@@ -24,7 +23,7 @@ namespace Zalsania.Kernel.Logging.Serialization {
 
                 // The data contract JSON serializer writes UTF-8, so the bytes are decoded with
                 // the same encoding.
-                return Encoding.UTF8.GetString(result, 0, result.Length);
+                return System.Text.Encoding.UTF8.GetString(result, 0, result.Length);
             }
         }
     }

@@ -17,4 +17,8 @@ namespace Zalsania.Kernel.Time.Recurrence
 
         T FindLast(Range<T> range);
     }
+
+    public interface IRecurrence : IRecurrence<DayPoint>
+    {
+    }
 }
