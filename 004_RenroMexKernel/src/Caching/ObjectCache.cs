@@ -1,7 +1,6 @@
 namespace RenroMex.Kernel.Caching
 {
     using System;
-    using Zalsania.Kernel.Aspects;
     using Zalsania.Kernel.Logging;
 
     /// <summary>

@@ -7,6 +7,11 @@ namespace RenroMex.Kernel.Differences
     {
         #region Public Methods and Operators
 
+        public static bool IsNullOrEmpty<T>(this Difference<T> difference)
+        {
+            return Difference.IsNullOrEmpty(difference);
+        }
+
         /// <summary>
         /// Returns a new sequence and leaves the source untouched. A null source gives only the
         /// additions. The Union step also drops duplicates, using the default comparer.

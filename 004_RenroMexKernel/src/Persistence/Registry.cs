@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using RenroMex.Kernel.Specification;
 using Zalsania.Kernel.Specification;
 
 namespace RenroMex.Kernel.Persistence

@@ -5,7 +5,6 @@ namespace RenroMex.Kernel.Search
     using System.Linq;
     using System.Text;
 
-    using RenroMex.Kernel.TransactionMessages;
     using RenroMex.Kernel.Ranges;
 
     using Zalsania.Kernel.Extensions;

@@ -408,7 +408,7 @@ namespace RenroMex.Kernel.Search
 
         public SearchExpression ToSearchExpression()
         {
-            return new SearchExpression(Tokens, EntityName, SearchResultLimit);
+            return new SearchExpression(Tokens, EntityName, SearchResultLimit, false);
         }
 
         public IList<SearchExpression.ExpressionToken> ToExpressionTokens()
