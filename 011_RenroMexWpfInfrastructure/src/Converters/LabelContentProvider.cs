@@ -25,6 +25,11 @@ namespace RenroMex.Wpf.Infrastructure.Converters
             return GetContent(id);
         }
 
+        public override object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotSupportedException();
+        }
+
         #endregion Convertion methods
 
         /// <summary>

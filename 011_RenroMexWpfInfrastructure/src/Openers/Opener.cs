@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Zalsania.Kernel.Extensions;
-using RenroMex.Wpf.Infrastructure.Navigation;
 
 namespace RenroMex.Wpf.Infrastructure.Openers {
 	/// <summary>
