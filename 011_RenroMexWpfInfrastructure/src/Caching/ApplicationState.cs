@@ -231,6 +231,14 @@ namespace RenroMex.Wpf.Infrastructure.Caching
 		}
 
 		/// <summary>
+		/// Add permissions. 
+		/// </summary>
+		public void AddPermissions(params INamedPermission[] newPermissions)
+		{
+			PermissionProvider.AddPermissions(newPermissions);
+		}
+
+		/// <summary>
 		/// Adds a new or replaces an existing permissions in our repository.  This allows <see cref="GetPermission" />
 		/// to find a given named permission.
 		/// </summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 
@@ -85,9 +86,17 @@ namespace RenroMex.Wpf.Infrastructure.Caching
 
     void UpdateModuleTypes()
     {
-      foreach (var a in AppDomain.CurrentDomain.GetAssemblies())
+      // Dynamic assemblies (the DLR's) export no types, and an assembly whose types cannot load
+      // is skipped, so neither breaks the look-up of the others.
+      foreach (var a in AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic))
       {
-        AddAssembly(a);
+        try
+        {
+          AddAssembly(a);
+        }
+        catch (Exception e) when (e is TypeLoadException || e is ReflectionTypeLoadException || e is IOException)
+        {
+        }
       }
     }
   }

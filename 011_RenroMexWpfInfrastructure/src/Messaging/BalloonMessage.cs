@@ -14,7 +14,7 @@ namespace RenroMex.Wpf.Infrastructure.Messaging
         public enum Severity
         {
             None = 0,
-            Info,
+            Information,
             Warning,
             Error
         }

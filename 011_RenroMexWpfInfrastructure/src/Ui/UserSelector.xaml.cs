@@ -63,7 +63,7 @@ namespace RenroMex.Wpf.Infrastructure.Ui
             CollapsedBorderBrushPropertyName, typeof(Brush), typeof(UserSelector), new PropertyMetadata(null, OnCollapsedBorderBrushChangedCallback));
 
         public static readonly DependencyProperty OnUserSelectionChangedCommandProperty =
-            DependencyProperty.Register("OnUserSelectionChangedCommandProperty", typeof(RelayCommand),
+            DependencyProperty.Register("OnUserSelectionChangedCommand", typeof(RelayCommand),
                                         typeof(UserSelector));
 
         #endregion
