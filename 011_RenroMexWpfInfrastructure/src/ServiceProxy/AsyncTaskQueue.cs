@@ -40,7 +40,9 @@ namespace RenroMex.Wpf.Infrastructure.ServiceProxy
     {
       return new TaskFactory().StartNew(() =>
       {
-        // Blocks until an active task finishes; WaitAny throws on a canceled or faulted task, and
+        // Blocks until an active task finishes, or 100 ms at most: a finished task frees its slot
+        // in a later continuation, and by then the only tasks left to wait on may be queued ones
+        // that cannot finish before they start. WaitAny throws on a canceled or faulted task, and
         // the catch just loops to re-check the count.
         while (CountOfActive >= MaxCountOfTasks)
         {
@@ -50,7 +52,7 @@ namespace RenroMex.Wpf.Infrastructure.ServiceProxy
             tasks = taskMap.Values.Where(it => !it.Task.IsCompleted).Select(it => it.Task).ToArray();
           }
 
-          try { Task.WaitAny(tasks); }
+          try { Task.WaitAny(tasks, 100); }
           catch { }
         }
         lock (syncRoot)
@@ -84,14 +86,14 @@ namespace RenroMex.Wpf.Infrastructure.ServiceProxy
         { var ex = task1.Exception; }
 
         // Several continuations can be released by one gate, so each re-checks the limit before
-        // taking a slot.
-        while (CountOfActive >= MaxCountOfTasks)
-        {
-          Thread.Sleep(10);
-        }
-
+        // taking a slot, under the lock so that two of them cannot both take the last one.
         lock (syncRoot)
         {
+          while (CountOfActive >= MaxCountOfTasks)
+          {
+            Monitor.Wait(syncRoot, 10);
+          }
+
           ++CountOfActive;
           // The count goes up before the callback is dispatched, so the slot is held even if the
           // callback never calls Complete.

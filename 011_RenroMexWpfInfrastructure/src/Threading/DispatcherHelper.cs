@@ -35,7 +35,7 @@ namespace RenroMex.Wpf.Infrastructure.Threading
 		/// </summary>
 		public static DispatcherOperation RunAsync(Action action)
 		{
-			return UiDispatcher.BeginInvoke(action);
+			return UiDispatcher.BeginInvoke(DispatcherPriority.Normal, action);
 		}
 
 		/// <summary>
@@ -57,7 +57,7 @@ namespace RenroMex.Wpf.Infrastructure.Threading
 		/// </summary>
 		public static void DelayUntil(Dispatcher dispatcher, Action action, Func<bool> condition)
 		{
-			dispatcher.BeginInvoke(new Action(() =>
+			dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() =>
 			{
 				if (condition())
 				{
