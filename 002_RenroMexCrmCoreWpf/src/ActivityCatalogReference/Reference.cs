@@ -574,3 +574,20 @@ namespace RenroMex.Crm.Core.Wpf.ActivityCatalogReference {
         }
     }
 }
+
+
+namespace RenroMex.Crm.Core.Wpf.ActivityCatalogReference {
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.ServiceContractAttribute(ConfigurationName="ActivityCatalogReference.MyActivityCatalog")]
+    public interface MyActivityCatalog {
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/MyActivityCatalog/ListActivitiesByCriteria", ReplyAction="http://tempuri.org/MyActivityCatalog/ListActivitiesByCriteriaResponse")]
+        System.Collections.ObjectModel.ObservableCollection<RenroMex.Crm.Core.Wpf.ActivityCatalogReference.Activity> ListActivitiesByCriteria(RenroMex.Crm.Core.Wpf.ActivityCatalogReference.ActivityCriteria criteria);
+        
+        [System.ServiceModel.OperationContractAttribute(AsyncPattern=true, Action="http://tempuri.org/MyActivityCatalog/ListActivitiesByCriteria", ReplyAction="http://tempuri.org/MyActivityCatalog/ListActivitiesByCriteriaResponse")]
+        System.IAsyncResult BeginListActivitiesByCriteria(RenroMex.Crm.Core.Wpf.ActivityCatalogReference.ActivityCriteria criteria, System.AsyncCallback callback, object asyncState);
+        
+        System.Collections.ObjectModel.ObservableCollection<RenroMex.Crm.Core.Wpf.ActivityCatalogReference.Activity> EndListActivitiesByCriteria(System.IAsyncResult result);
+    }
+}
+

@@ -10,7 +10,6 @@ using System.Windows.Data;
 using RenroMex.Crm.Core.Wpf.Model;
 using RenroMex.Crm.Core.Wpf.ActivityCatalogReference;
 using RenroMex.Kernel;
-using RenroMex.Kernel.Attributes;
 using RenroMex.Kernel.Extensions;
 using RenroMex.Kernel.Ranges;
 using RenroMex.Kernel.Relationships;

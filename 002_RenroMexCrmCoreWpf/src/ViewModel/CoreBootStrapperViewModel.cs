@@ -16,7 +16,7 @@ namespace RenroMex.Crm.Core.Wpf.ViewModel
             set { Set(() => StartUpData, ref startUpData, value); }
         }
 
-        public void LoadStartupData(Guid userGuid, Action<StartUpData> callback)
+        public void LoadStartupData(Guid userGuid, Action<StartUpData> callback = null)
         {
             CoreBootStrapper.GetStartupData(userGuid, (res, err) =>
             {
