@@ -1,6 +1,5 @@
 using System;
 
-using RenroMex.Crm.Accounts.Wpf.AccountManagerReference;
 using RenroMex.Crm.Accounts.Wpf.AccountsBootStrapperReference;
 
 namespace RenroMex.Crm.Accounts.Wpf.Model

@@ -30,10 +30,10 @@ namespace RenroMex.Crm.Core.Wpf.Model
 							// The task is closed before the callback runs, so it still completes
 							// if the callback throws.
 							CompleteTask(taskId);
-							// The callback may be null. Cancelled is checked first because reading
-							// Result on a cancelled call throws.
+							// The callback may be null. Reading Result on a failed or cancelled call throws,
+							// so only a good call reads it.
 							if(callback != null)
-								callback(ea.Cancelled ? null : ea.Result, ea.Error);
+								callback(ea.Cancelled || ea.Error != null ? null : ea.Result, ea.Error);
 						};
 					client.ListActivitiesByCriteriaAsync(criteria);
 				});

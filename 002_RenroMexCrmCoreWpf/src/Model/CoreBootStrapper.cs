@@ -25,10 +25,10 @@ namespace RenroMex.Crm.Core.Wpf.Model
 							// The task is closed before the callback runs, so a throwing callback
 							// does not leave it open.
 							CompleteTask(taskId);
-							// Reading Result on a cancelled call throws, so a cancelled call
+							// Reading Result on a failed or cancelled call throws, so such a call
 							// passes null instead.
 							if(callback != null)
-								callback(ea.Cancelled ? null : ea.Result, ea.Error);
+								callback(ea.Cancelled || ea.Error != null ? null : ea.Result, ea.Error);
 						};
 					client.LoadStartUpDataAsync(userGuid);
 				});
