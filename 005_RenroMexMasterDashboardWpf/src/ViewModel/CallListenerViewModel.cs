@@ -1,6 +1,5 @@
 using System;
 using System.Threading;
-using RenroMex.Kernel.Data.Adapter;
 using RenroMex.Kernel.Security;
 using RenroMex.MasterDashboard.Wpf.Capability;
 using RenroMex.MasterDashboard.Wpf.Messaging;

@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Threading;
-using RenroMex.Crm.Accounts.Wpf;
 using RenroMex.Crm.Accounts.Wpf.AccountManagerReference;
 using RenroMex.Kernel.Security;
 using RenroMex.MasterDashboard.Wpf.Capability;
@@ -168,9 +167,8 @@ namespace RenroMex.MasterDashboard.Wpf.ViewModel
             foreach ( var timersKey in timersKeys )
             {
                 DispatcherTimer timer;
-                // The first phone without a timer ends the loop, so timers of later phones keep
-                // running until they tick.
-                if ( !dispatcherTimers.TryGetValue(timersKey, out timer) ) return;
+                // A phone without a timer is skipped; the timers of the other phones are still stopped.
+                if ( !dispatcherTimers.TryGetValue(timersKey, out timer) ) continue;
                 dispatcherTimers.Remove(timersKey);
                 if ( (timer != null) && timer.IsEnabled ) timer.Stop();
             }

@@ -8,7 +8,6 @@ using System.Windows.Threading;
 using RenroMex.Crm.Accounts.Wpf.AccountManagerReference;
 using RenroMex.Crm.Accounts.Wpf.AccountsBootStrapperReference;
 using RenroMex.MasterDashboard.Wpf.Capability;
-using RenroMex.Wpf.Infrastructure.ExtensionMethods;
 using RenroMex.Wpf.Infrastructure.Messaging;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;

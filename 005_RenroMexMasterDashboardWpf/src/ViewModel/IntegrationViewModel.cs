@@ -20,11 +20,6 @@ namespace RenroMex.MasterDashboard.Wpf.ViewModel
     using System.Linq;
     using System.ServiceModel;
 
-    using SecurityModuleState = RenroMex.Portal.Security.Wpf.ModuleState;
-    using DashboardModuleState = RenroMex.Portal.Dashboard.Wpf.ModuleState;
-    using NotesModuleState = RenroMex.Crm.Notes.Wpf.ModuleState;
-    using AccountModuleState = RenroMex.Crm.Accounts.Wpf.ModuleState;
-    using CoreModuleState = RenroMex.Crm.Core.Wpf.ModuleState;
 
     /// <summary>
     /// Coordinates sign-in start-up: subscribes to the module bootstrappers, collects a name per

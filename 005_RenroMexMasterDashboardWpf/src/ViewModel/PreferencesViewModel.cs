@@ -9,7 +9,6 @@ using RenroMex.Kernel.Context;
 using RenroMex.MasterDashboard.Wpf.Capability;
 using RenroMex.MasterDashboard.Wpf.Properties;
 using RenroMex.PackageUpdater;
-using RenroMex.Wpf.Infrastructure.ExtensionMethods;
 using RenroMex.Wpf.Infrastructure.Messaging;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
@@ -36,8 +35,7 @@ namespace RenroMex.MasterDashboard.Wpf.ViewModel
 		#endregion
 
 		/// <summary>
-		/// Settings are loaded before the commands exist, so a failure while loading, such as a
-		/// missing or malformed HostUri, ends construction.
+		/// Settings are loaded before the commands exist; a missing HostUri leaves ServerUri null.
 		/// </summary>
 		public PreferencesViewModel()
 		{
@@ -121,8 +119,8 @@ namespace RenroMex.MasterDashboard.Wpf.ViewModel
 
 		    UserLanguage = UserSettings.SafeGetValue<string>("Language", null);
 		    ServerUriString = UserSettings.SafeGetValue<string>("HostUri", null);
-		    // new Uri throws when HostUri is absent or not an absolute URI.
-		    ServerUri = new Uri(ServerUriString);
+		    // On a first run there is no host yet: ServerUri stays null until one is saved.
+		    ServerUri = Uri.IsWellFormedUriString(ServerUriString, UriKind.Absolute) ? new Uri(ServerUriString) : null;
 		    ExtensionNumber = UserSettings.SafeGetValue<string>("ExtensionNumber", null);
 			
 			// This snapshot of the stored values is the baseline that SaveSettings compares
@@ -134,9 +132,10 @@ namespace RenroMex.MasterDashboard.Wpf.ViewModel
                                                                     {"ExtensionNumber", ExtensionNumber }
 																};
 
-            PackageState = PackageManagerClient.GetPackageState(packageName);
+            // The package manager client exists only once a host is set.
+            PackageState = PackageManagerClient == null ? null : PackageManagerClient.GetPackageState(packageName);
             
-            CurrentVersion = string.Format("Version: {0}", PackageState.InstalledVersion);
+            CurrentVersion = string.Format("Version: {0}", PackageState == null ? null : PackageState.InstalledVersion);
 		}
 
 		private void RefreshPossibleValues()

@@ -7,10 +7,8 @@ using RenroMex.MasterDashboard.Wpf.Caching;
 using RenroMex.MasterDashboard.Wpf.Model;
 using RenroMex.MasterDashboard.Wpf.Properties;
 using RenroMex.PackageUpdater;
-using RenroMex.Wpf.Infrastructure.ExtensionMethods;
 using RenroMex.Wpf.Infrastructure.Messaging;
 using GalaSoft.MvvmLight;
-using Zalsania.Kernel.ExtensionMethods;
 using Zalsania.Kernel.Versioning;
 using Version = Zalsania.Kernel.Versioning.Version;
 

@@ -8,5 +8,9 @@ namespace Zalsania.Kernel.Extensions {
 		public static bool IsTrue(this string value) {
 			return string.Equals(value, bool.TrueString, StringComparison.OrdinalIgnoreCase);
 		}
+
+		public static string FormatWith(this string format, params object[] args) {
+			return string.Format(format, args);
+		}
 	}
 }
