@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using RenroMex.Kernel.Account;
+using RenroMex.Kernel.Domain;
+using RenroMex.Kernel.Encryption;
+using RenroMex.Kernel.Extensions;
+using RenroMex.Kernel.Relationships;
+using Xunit;
+using Zalsania.Kernel.UriManipulation;
+
+namespace RenroMex.Tests.Kernel004
+{
+    public class EntityInfoTests
+    {
+        // AesEncryptor's salt is the placeholder "<SALT>", under the eight bytes key derivation needs,
+        // so nothing can be encrypted until the real key material is put in the code.
+        const string KeyMissing = "AesEncryptor holds placeholder key material (salt under 8 bytes)";
+
+        [Fact]
+        public void EntityInfoRoundTripsThroughItsText()
+        {
+            var info = new EntityInfo(Guid.NewGuid(), "Account");
+
+            EntityInfo parsed;
+            Assert.True(EntityInfo.TryParse(info.ToString(), out parsed));
+            Assert.Equal(info, parsed);
+            Assert.True(new EntityInfo(info.Id, "ACCOUNT") == parsed);
+            Assert.False(new EntityInfo(Guid.NewGuid(), "Account") == parsed);
+        }
+
+        [Fact(Skip = KeyMissing)]
+        public void EntityInfoRoundTripsThroughItsEncryptedString()
+        {
+            var info = new EntityInfo(Guid.NewGuid(), "Account");
+
+            var encrypted = info.ToEncryptedString();
+            Assert.DoesNotContain("Account", encrypted);
+
+            EntityInfo parsed;
+            Assert.True(EntityInfo.TryParse(new AesEncryptor().Decrypt(encrypted), out parsed));
+            Assert.Equal(info, parsed);
+        }
+
+        [Theory]
+        [InlineData(null)]
+        [InlineData("Account")]
+        [InlineData("::abc")]
+        [InlineData("A::B::C")]
+        [InlineData("Account::not-a-guid!")]
+        public void TryParseRejectsMalformedText(string text)
+        {
+            EntityInfo parsed;
+            Assert.False(EntityInfo.TryParse(text, out parsed));
+            Assert.Null(parsed);
+        }
+
+        [Fact]
+        public void EntityHoldersHandOutTheirEntityInfo()
+        {
+            var id = Guid.NewGuid();
+            Assert.Equal(new EntityInfo(id, "EntityT1"), new EntityT1(id).EntityInfo);
+            Assert.True(new EntityT2().IsNew);
+            Assert.True(EntityInfo.IsNullOrEmpty(new EntityInfo(id, " ")));
+            Assert.True(RelationshipInfo.IsNullOrEmpty(new RelationshipInfo(new EntityInfo(id, "A"), new EntityInfo(id, "a"))));
+        }
+
+        [Fact(Skip = KeyMissing)]
+        public void EncryptedUriParametersRoundTrip()
+        {
+            var uri = UriParsingHelper.AddParametersToUri(new Uri("http://127.0.0.1/page?crypt=id,token"),
+                new Dictionary<string, string> { { "id", "Account::x y" }, { "plain", "a b" } });
+
+            var written = UriParsingHelper.GetQueryParameters(uri);
+            Assert.Equal("a b", written["plain"]);
+            Assert.Equal("id,token", written["crypt"]);
+            Assert.Equal("Account::x y", new AesEncryptor().Decrypt(written["id"]));
+
+            var read = UriParsingHelper.GetParameters(uri, uri);
+            Assert.Equal("Account::x y", read["ID"]);
+            Assert.Equal("a b", read["plain"]);
+        }
+
+        [Fact]
+        public void UriParametersWithoutCryptListPassAsTheyAre()
+        {
+            var uri = UriParsingHelper.AddParametersToUri(new Uri("http://127.0.0.1/page?a=1"),
+                new Dictionary<string, string> { { "id", "Account::x y" }, { "a", "2&3" } });
+
+            var read = UriParsingHelper.GetParameters(null, uri);
+            Assert.Equal("Account::x y", read["ID"]);
+            Assert.Equal("2&3", read["a"]);
+            Assert.Null(UriParsingHelper.GetParameters(uri, null));
+        }
+
+        [Fact]
+        public void CryptListSelectsTheParametersThatAreConverted()
+        {
+            var manipulator = new QueryParameterManipulator(new Dictionary<string, IConverter<string>> { { "crypt", new Reverse() } })
+                .WithParameters(new Dictionary<string, string> { { "CRYPT", "x, id" } });
+
+            var written = new QueryInfo(new Dictionary<string, string> { { "id", "abc" }, { "other", "abc" } }, manipulator, false);
+            Assert.Equal("cba>", written["id"]);
+            Assert.Equal("abc", written["other"]);
+            Assert.Equal("abc", new QueryInfo(written, manipulator, true)["ID"]);
+        }
+
+        class Reverse : IConverter<string>
+        {
+            public string Convert(string value) { var chars = value.ToCharArray(); Array.Reverse(chars); return new string(chars) + ">"; }
+            public string ConvertBack(string value) { var chars = value.TrimEnd('>').ToCharArray(); Array.Reverse(chars); return new string(chars); }
+        }
+    }
+}
