@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using RenroMex.Kernel.DataModeling;
 using RenroMex.Kernel.Differences;
 using RenroMex.PackageManagement.Packages;
 using RenroMex.PackageManagement.Packages.Exceptions;
-using RenroMex.PackageManagement.Support;
 
 namespace RenroMex.PackageManagement.Repositories
 {
