@@ -9,7 +9,7 @@ namespace RenroMex.PackageManagement.ManagerApplication.Log
 
         void Add(string message, MessageType type);
 
-        void Print(string message, MessageType type);
+        void Print(string message, MessageType type = MessageType.Info);
 	}
 
     public enum MessageType
