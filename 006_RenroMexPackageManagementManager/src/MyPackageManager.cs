@@ -138,7 +138,7 @@ namespace RenroMex.PackageManagement.ManagerApplication
         }
 
         var putIntoFile = !string.IsNullOrEmpty(args.OutputFile);
-        // OutputFile wins over OutputDirectory when both are given; one of them is required.
+        // One of OutputFile and OutputDirectory is required; the parser refuses both.
         var putIntoDir = !string.IsNullOrEmpty(args.OutputFile) || !string.IsNullOrEmpty(args.OutputDirectory);
         if (!putIntoDir)
         {
@@ -252,7 +252,8 @@ namespace RenroMex.PackageManagement.ManagerApplication
 
     private bool Install(InstallOptions args)
     {
-      var targetDir = args.TargetDirectory;
+      // Without -t the packages are installed into the current directory.
+      var targetDir = string.IsNullOrEmpty(args.TargetDirectory) ? Directory.GetCurrentDirectory() : args.TargetDirectory;
       var packageIds = GetPackageIds(args.PackageIds);
       // ToDictionary would throw on duplicate ids, so this relies on GetPackageIds returning
       // distinct ids; this runs outside the try block.

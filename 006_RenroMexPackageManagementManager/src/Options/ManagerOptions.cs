@@ -33,15 +33,25 @@ namespace RenroMex.PackageManagement.ManagerApplication.Options
             var parser = new CommandLine.Parser(with =>
             {
                 with.CaseSensitive = false;
+                // Enforces the MutuallyExclusiveSet of pack's -f and -o.
+                with.MutuallyExclusive = true;
                 with.ParsingCulture = System.Globalization.CultureInfo.InvariantCulture;
                 with.HelpWriter = helpTextWriter;
             });
+
+            // CommandLineParser 1.9.71 hands its help verb's GetUsage the word "help" itself, not
+            // the verb asked about, so "help <verb>" is answered here.
+            if (verbArgs.Length > 1 && nameComparer.Equals(verbArgs[0], "help"))
+            {
+                if (helpTextWriter != null) helpTextWriter.Write(options.GetUsage(verbArgs[1].ToLowerInvariant()));
+                return null;
+            }
 
             // Both passes must succeed; the verb pass runs only if common options parsed, and
             // either failure yields null.
             if (parser.ParseArguments(commonOptionArgs, options.CommonOptions)
                 &&
-                parser.ParseArguments(verbArgs, options, (verb, verbOptions) => { options.CommandName = verb; }))
+                parser.ParseArguments(verbArgs, options, (verb, verbOptions) => { options.CommandName = verb.ToLowerInvariant(); }))
             {
                 return options;
             }
@@ -122,9 +132,8 @@ namespace RenroMex.PackageManagement.ManagerApplication.Options
                 )
                 .Where(pi => pi.CanRead && pi.CanWrite)
                 .FirstOrDefault(pi => pi.GetCustomAttributes(typeof (VO), true).OfType<VO>().Any(it => it.LongName == verb));
-            // Usually null until the parser has filled that verb, in which case no verb options
-            // are shown.
-            return prop != null ? prop.GetValue(target, null) : null;
+            // A verb the parser has not filled gets a fresh instance, so its options can be shown.
+            return prop != null ? (prop.GetValue(target, null) ?? Activator.CreateInstance(prop.PropertyType)) : null;
         }
 
         [HVOA()]

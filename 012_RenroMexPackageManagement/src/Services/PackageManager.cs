@@ -347,8 +347,8 @@ namespace RenroMex.PackageManagement.Services
 		#region IDisposable Members
 
 		/// <summary>
-		/// Cleanup errors are ignored so disposal never throws; the repository and remote source
-		/// are not disposed here.
+		/// Cleanup errors are ignored so disposal never throws; the repository is disposed too, so
+		/// its temporary folder goes as well.
 		/// </summary>
 		public void Dispose()
 		{
@@ -359,6 +359,11 @@ namespace RenroMex.PackageManagement.Services
 				if (temporaryDirectory.Exists)
 				{
 					temporaryDirectory.Delete(true);
+				}
+
+				if (PackageRepository != null)
+				{
+					PackageRepository.Dispose();
 				}
 			}
 			catch
