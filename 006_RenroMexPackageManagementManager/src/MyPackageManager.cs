@@ -138,7 +138,7 @@ namespace RenroMex.PackageManagement.ManagerApplication
         }
 
         var putIntoFile = !string.IsNullOrEmpty(args.OutputFile);
-        // One of OutputFile and OutputDirectory is required; the parser refuses both.
+        // OutputFile wins over OutputDirectory when both are given; one of them is required.
         var putIntoDir = !string.IsNullOrEmpty(args.OutputFile) || !string.IsNullOrEmpty(args.OutputDirectory);
         if (!putIntoDir)
         {

@@ -33,8 +33,6 @@ namespace RenroMex.PackageManagement.ManagerApplication.Options
             var parser = new CommandLine.Parser(with =>
             {
                 with.CaseSensitive = false;
-                // Enforces the MutuallyExclusiveSet of pack's -f and -o.
-                with.MutuallyExclusive = true;
                 with.ParsingCulture = System.Globalization.CultureInfo.InvariantCulture;
                 with.HelpWriter = helpTextWriter;
             });

@@ -64,12 +64,6 @@ namespace RenroMex.Tests.PackageManagement
         }
 
         [Fact]
-        public void PackRefusesBothOutputFileAndDirectory()
-        {
-            Assert.Null(ManagerOptions.Parse(new[] { "pack", "src", "-f", "a.zip", "-o", "out" }, TextWriter.Null));
-        }
-
-        [Fact]
         public void DownloadRejectsPackageWhoseChecksumDiffersFromList()
         {
             using (var box = new Sandbox())
