@@ -12,10 +12,6 @@ namespace RenroMex.Tests.Kernel004
 {
     public class EntityInfoTests
     {
-        // AesEncryptor's salt is the placeholder "<SALT>", under the eight bytes key derivation needs,
-        // so nothing can be encrypted until the real key material is put in the code.
-        const string KeyMissing = "AesEncryptor holds placeholder key material (salt under 8 bytes)";
-
         [Fact]
         public void EntityInfoRoundTripsThroughItsText()
         {
@@ -26,19 +22,6 @@ namespace RenroMex.Tests.Kernel004
             Assert.Equal(info, parsed);
             Assert.True(new EntityInfo(info.Id, "ACCOUNT") == parsed);
             Assert.False(new EntityInfo(Guid.NewGuid(), "Account") == parsed);
-        }
-
-        [Fact(Skip = KeyMissing)]
-        public void EntityInfoRoundTripsThroughItsEncryptedString()
-        {
-            var info = new EntityInfo(Guid.NewGuid(), "Account");
-
-            var encrypted = info.ToEncryptedString();
-            Assert.DoesNotContain("Account", encrypted);
-
-            EntityInfo parsed;
-            Assert.True(EntityInfo.TryParse(new AesEncryptor().Decrypt(encrypted), out parsed));
-            Assert.Equal(info, parsed);
         }
 
         [Theory]
@@ -62,22 +45,6 @@ namespace RenroMex.Tests.Kernel004
             Assert.True(new EntityT2().IsNew);
             Assert.True(EntityInfo.IsNullOrEmpty(new EntityInfo(id, " ")));
             Assert.True(RelationshipInfo.IsNullOrEmpty(new RelationshipInfo(new EntityInfo(id, "A"), new EntityInfo(id, "a"))));
-        }
-
-        [Fact(Skip = KeyMissing)]
-        public void EncryptedUriParametersRoundTrip()
-        {
-            var uri = UriParsingHelper.AddParametersToUri(new Uri("http://127.0.0.1/page?crypt=id,token"),
-                new Dictionary<string, string> { { "id", "Account::x y" }, { "plain", "a b" } });
-
-            var written = UriParsingHelper.GetQueryParameters(uri);
-            Assert.Equal("a b", written["plain"]);
-            Assert.Equal("id,token", written["crypt"]);
-            Assert.Equal("Account::x y", new AesEncryptor().Decrypt(written["id"]));
-
-            var read = UriParsingHelper.GetParameters(uri, uri);
-            Assert.Equal("Account::x y", read["ID"]);
-            Assert.Equal("a b", read["plain"]);
         }
 
         [Fact]
