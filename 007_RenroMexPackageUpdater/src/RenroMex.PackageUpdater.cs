@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Security;
 
 using RenroMex.PackageManagement.Repositories;
 using RenroMex.PackageManagement.Packages;
@@ -440,8 +441,8 @@ namespace RenroMex.PackageUpdater
             string[] fileNames = new[]
                 {
                     "RenroMex.PackageManager.exe",
-                    "Ionic.Zip.dll",
-                    "RenroMex.Kernel.40.dll",
+                    "DotNetZip.dll",
+                    "RenroMex.Kernel.dll",
                     "RenroMex.PackageManagement.dll",
                     "Zalsania.Kernel.dll",
                     "CommandLine.dll"
@@ -472,12 +473,13 @@ namespace RenroMex.PackageUpdater
                     var directory = new DirectoryInfo ( tempDirectory );
                     if ( directory.Exists ) directory.Delete ( true );
 
-                    return new UpdateResult { IsSuccess = false, IsUpToDate = false, Version = (string) package.Version, Error = String.Format ( "Error copying file {0} to {1}", fileName, destinationPath ) };
+                    return new UpdateResult { IsSuccess = false, IsUpToDate = false, Version = (string) package.Version, Error = String.Format ( "Error copying file {0} to {1}", fileName, tempDirectory ) };
                 }
             }
 
             // The package manager reads the repository path, remote address and credentials from
             // this config, so it must be written before the script runs.
+            // The values are XML-escaped, so a password such as "<password>" keeps the file readable.
             using ( var packageManagerProgramConfigurationFile = new StreamWriter ( Path.Combine ( tempDirectory, "RenroMex.PackageManager.exe.config" ) ) )
             {
                 packageManagerProgramConfigurationFile.Write (
@@ -491,7 +493,7 @@ namespace RenroMex.PackageUpdater
     <add key=""WebRepositoryPassword"" value=""{3}"" />
     <add key=""ShowMessageType"" value=""1"" />
   </appSettings>
-</configuration>", repositoryPath, BaseUri, User, Password );
+</configuration>", SecurityElement.Escape ( repositoryPath ), SecurityElement.Escape ( BaseUri.ToString () ), SecurityElement.Escape ( User ), SecurityElement.Escape ( Password ) );
             }
 
             using ( var batchFile = new StreamWriter ( Path.Combine ( tempDirectory, "run.cmd" ) ) )
@@ -500,7 +502,7 @@ namespace RenroMex.PackageUpdater
                 // the quoted name and "=version", and appends output to the log; any nonzero exit
                 // jumps to :ERROR. Name and version were checked for quotes and line breaks, and
                 // percent signs are doubled so cmd does not expand them.
-                batchFile.WriteLine ( "RenroMex.PackageManager -vvv install -t \"{0}\" \"{1}\" \"={2}\" 1>&2 >> \"{3}\" || goto :ERROR",
+                batchFile.WriteLine ( "RenroMex.PackageManager -vvv install -t \"{0}\" \"{1}\" \"={2}\" >> \"{3}\" 2>&1 || goto :ERROR",
                     destinationPath, EscapeQuotedBatchValue ( packageNameText ), EscapeQuotedBatchValue ( packageVersionText ), logPath );
 
                 batchFile.WriteLine ( "goto :SUCCESS" );
