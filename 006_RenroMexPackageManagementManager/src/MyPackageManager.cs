@@ -252,7 +252,8 @@ namespace RenroMex.PackageManagement.ManagerApplication
 
     private bool Install(InstallOptions args)
     {
-      var targetDir = args.TargetDirectory;
+      // Without -t the packages are installed into the current directory.
+      var targetDir = string.IsNullOrEmpty(args.TargetDirectory) ? Directory.GetCurrentDirectory() : args.TargetDirectory;
       var packageIds = GetPackageIds(args.PackageIds);
       // ToDictionary would throw on duplicate ids, so this relies on GetPackageIds returning
       // distinct ids; this runs outside the try block.
