@@ -153,7 +153,7 @@ namespace RenroMex.Crm.Notes.Wpf.Model
 			// Without style XML, Styles stays unset and the label stays visible.
 			if (XmlStyle == null)
 				return;
-			IsLabelVisible = XmlStyle.GetBoolValue("ShowLabel", true);
+			IsLabelVisible = GetBoolValue(XmlStyle, "ShowLabel", true);
 			try
 			{
 				// Styles are keyed by Target ignoring case, and a missing target maps to "".
@@ -295,8 +295,8 @@ namespace RenroMex.Crm.Notes.Wpf.Model
 					var inputMetadata = XDocument.Parse(Metadata.InputMetadata);
 					// A root other than <inputmetadata> names the input type itself, e.g. <date/>
 					// gives "date". Otherwise the "type" attribute is used.
-					InputType = !comparer.Equals(inputMetadata.Root.Name.LocalName, "inputmetadata") ? inputMetadata.Root.Name.LocalName : inputMetadata.Root.GetStringValue("type", "");
-					var columns = inputMetadata.Root.GetStringValue("columns", "");
+					InputType = !comparer.Equals(inputMetadata.Root.Name.LocalName, "inputmetadata") ? inputMetadata.Root.Name.LocalName : GetStringValue(inputMetadata.Root, "type", "");
+					var columns = GetStringValue(inputMetadata.Root, "columns", "");
 					// MaxLength defaults to 4000 when absent. A zero or negative value leaves
 					// MaxLength at its previous value.
 					var maxLen = GetIntValue(inputMetadata.Root, "MaxLength", 4000);
@@ -311,11 +311,11 @@ namespace RenroMex.Crm.Notes.Wpf.Model
 					}
 
 					// Both spellings are accepted; either one being true sets the flag.
-					this.IsSingle = inputMetadata.Root.GetBoolValue("single", false) || inputMetadata.Root.GetBoolValue("Single", false);
-					this.IsSummable = inputMetadata.Root.GetBoolValue("summable", false) || inputMetadata.Root.GetBoolValue("Summable", false);
+					this.IsSingle = GetBoolValue(inputMetadata.Root, "single", false) || GetBoolValue(inputMetadata.Root, "Single", false);
+					this.IsSummable = GetBoolValue(inputMetadata.Root, "summable", false) || GetBoolValue(inputMetadata.Root, "Summable", false);
 
-					var dependencies = (inputMetadata.Root.GetStringValue("dependsOn", "") ??
-										inputMetadata.Root.GetStringValue("DependsOn", "") ?? string.Empty)
+					var dependencies = (GetStringValue(inputMetadata.Root, "dependsOn", "") ??
+										GetStringValue(inputMetadata.Root, "DependsOn", "") ?? string.Empty)
 						.Split(',');
 					var dependenciesList = dependencies.Select(it => it.Trim());
 					if (dependenciesList != null && dependenciesList.Any())
@@ -519,7 +519,7 @@ namespace RenroMex.Crm.Notes.Wpf.Model
 			}
 		}
 
-		private class IntSpecificationParser : GenericSpecificationParser<int>
+		private class IntSpecificationParser : ComparableSpecificationParser<int>
 		{
 			public IntSpecificationParser(XNamespace xNamespace = null)
 				: base(xNamespace)
@@ -539,7 +539,7 @@ namespace RenroMex.Crm.Notes.Wpf.Model
 			#endregion
 		}
 
-		private class DecimalSpecificationParser : GenericSpecificationParser<decimal>
+		private class DecimalSpecificationParser : ComparableSpecificationParser<decimal>
 		{
 			public DecimalSpecificationParser(XNamespace xNamespace = null)
 				: base(xNamespace)

@@ -4,18 +4,12 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Collections.Generic;
-using CG.Wpf;
 using RenroMex.Crm.Model.Notes;
-using RenroMex.Crm.Notes.Wpf.LightSwitch;
 using RenroMex.Crm.Notes.Wpf.Model;
 using RenroMex.Crm.Notes.Wpf.Model.Calculator;
-using RenroMex.Crm.Notes.Wpf.Model.Cbs;
-using RenroMex.Kernel.Functional.Services;
 using RenroMex.Kernel.Permissions;
-using RenroMex.Wpf.Client;
 using RenroMex.Wpf.Infrastructure;
 using Zalsania.Kernel.Extensions;
-using Zalsania.Wpf.Infrastructure.ViewModels;
 
 namespace RenroMex.Crm.Notes.Wpf.ViewModel
 {
@@ -77,7 +71,7 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel
             }
         }
 
-        public void LoadStartupData(Action<StartUpData> callback)
+        public void LoadStartupData(Action<StartUpData> callback = null)
         {
             if (this.IsInDesignMode) return;
             // IsConfigured stays false until Configure finishes for the data that comes back.

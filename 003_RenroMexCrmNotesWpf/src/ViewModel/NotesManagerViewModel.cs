@@ -2,7 +2,6 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel
 {
     using System;
     using System.Collections.Generic;
-    using RenroMex.Crm.Core.Wpf.ViewModel.Storages;
     using RenroMex.Crm.Notes.Wpf.NoteManagerServiceReference;
     using RenroMex.Crm.Notes.Wpf.ViewModel.Storages;
     using RenroMex.Kernel.Differences;

@@ -7,7 +7,6 @@ using System.Windows.Input;
 using RenroMex.Crm.Notes.Wpf.Caching;
 using RenroMex.Crm.Notes.Wpf.Model;
 using RenroMex.Crm.Notes.Wpf.NoteManagerServiceReference;
-using RenroMex.Crm.Notes.Wpf.ViewModel.Decisions;
 using RenroMex.Crm.Notes.Wpf.ViewModel.Entities;
 using RenroMex.Crm.Notes.Wpf.ViewModel.Relationships;
 using RenroMex.Kernel.Relationships;
@@ -339,7 +338,7 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel.Editor {
 			var criteria = notesmgr.GetSimpleCriteria(singleEntityRequestContext,entityInfo);
 			criteria.RelationshipDepth = 1;
 			criteria.AdditionalEntities = new[] { entityInfo }.ToObservableCollection();
-			MessengerInstance.Register(this,OnSingleEntityRequested);
+			MessengerInstance.Register<ContextEventArgs>(this,OnSingleEntityRequested);
 			IsBusy = true;
 			// Replies are matched against this by reference, so a reply for an earlier request is
 			// ignored.
@@ -440,7 +439,7 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel.Editor {
 			criteria.RelationshipDepth = 1;
 			criteria.AdditionalEntities = new[] { info }.ToObservableCollection();
 			criteria.IncludeOnlyRelated = true;
-			MessengerInstance.Register(this,OnRelationshipsRequested);
+			MessengerInstance.Register<ContextEventArgs>(this,OnRelationshipsRequested);
 			IsBusy = true;
 			ExpectedEntityInfo = info;
 			notesmgr.FireUpdate(relationshipsRequestContext,info);

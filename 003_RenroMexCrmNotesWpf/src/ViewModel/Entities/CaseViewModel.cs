@@ -1,10 +1,8 @@
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using RenroMex.Crm.Notes.Wpf.Infrastructure;
 using RenroMex.Crm.Notes.Wpf.Model;
 using RenroMex.Kernel.Extensions;
-using RenroMex.Wpf.Infrastructure.Controls.Properties;
 using RenroMex.Wpf.Infrastructure.Converters;
 using RenroMex.Wpf.Infrastructure.Mvvm;
 using GalaSoft.MvvmLight.Command;

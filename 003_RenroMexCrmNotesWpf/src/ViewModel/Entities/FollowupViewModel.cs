@@ -5,15 +5,11 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.ServiceModel;
 
-using RenroMex.Applications.InactivityEvents;
-using RenroMex.Crm.Notes.Wpf.ApplicationProxyFactoryReference;
 using RenroMex.Crm.Notes.Wpf.Model;
 using RenroMex.Crm.Notes.Wpf.NoteManagerServiceReference;
-using RenroMex.Crm.Notes.Wpf.StartUpDataReference;
 using RenroMex.Kernel.Context;
 using RenroMex.Kernel.Differences;
 using RenroMex.Kernel.Domain;
-using RenroMex.Kernel.Exceptions;
 using RenroMex.Kernel.UI;
 
 using GalaSoft.MvvmLight;

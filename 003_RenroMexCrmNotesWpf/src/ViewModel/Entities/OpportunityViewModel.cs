@@ -6,9 +6,6 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel.Entities {
   using System.Windows;
   using RenroMex.Crm.Notes.Wpf.Model;
   using RenroMex.Crm.Notes.Wpf.NoteManagerServiceReference;
-  using RenroMex.Crm.Notes.Wpf.View.Descriptors;
-  using RenroMex.Crm.Notes.Wpf.ViewModel.Modules;
-  using RenroMex.Crm.Notes.Wpf.ViewModel.Workareas;
   using RenroMex.Kernel.Account;
   using RenroMex.Kernel.Extensions;
   using GalaSoft.MvvmLight.Command;

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using System.Linq.Expressions;
-using Xceed.Wpf.Toolkit;
 using GalaSoft.MvvmLight.Command;
 using Zalsania.Kernel.Extensions;
 using RenroMex.Crm.Notes.Wpf.NoteManagerServiceReference;

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Linq;
 using RenroMex.Crm.Notes.Wpf.ViewModel.Entities;
 using RenroMex.Kernel.Extensions;
-using RenroMex.Kernel.Query.Models;
 using RenroMex.Kernel.Relationships;
 using RenroMex.Wpf.Infrastructure.Messaging;
 using RenroMex.Wpf.Infrastructure.Properties;

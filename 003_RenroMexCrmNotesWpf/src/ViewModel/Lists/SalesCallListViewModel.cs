@@ -6,7 +6,6 @@ using RenroMex.Crm.Notes.Wpf.NoteManagerServiceReference;
 using RenroMex.Crm.Notes.Wpf.ViewModel.Entities;
 using RenroMex.Kernel.Extensions;
 using RenroMex.Kernel.Relationships;
-using RenroMex.Wpf.Infrastructure.Caliburn;
 using RenroMex.Wpf.Infrastructure.Mvvm;
 using GalaSoft.MvvmLight.Command;
 using Zalsania.Kernel.Extensions;

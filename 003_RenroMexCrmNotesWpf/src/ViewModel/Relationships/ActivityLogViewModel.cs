@@ -8,18 +8,14 @@ using System.Windows.Data;
 using RenroMex.Crm.Core.Wpf.ActivityCatalogReference;
 using RenroMex.Crm.Core.Wpf.Caching;
 using RenroMex.Crm.Core.Wpf.Model;
-using RenroMex.Crm.Entities;
 using RenroMex.Kernel;
 using RenroMex.Kernel.Differences;
 using RenroMex.Kernel.Extensions;
-using RenroMex.Kernel.Localization;
 using RenroMex.Kernel.Ranges;
 using RenroMex.Kernel.Relationships;
 using RenroMex.Wpf.Infrastructure;
-using RenroMex.Wpf.Infrastructure.Commands;
 using GalaSoft.MvvmLight.Command;
 using Zalsania.Kernel.Extensions;
-using Zalsania.Kernel.Services;
 
 namespace RenroMex.Crm.Notes.Wpf.ViewModel.Relationships
 {

@@ -10,7 +10,6 @@ namespace RenroMex.Crm.Model.Notes {
   using RenroMex.Wpf.Infrastructure.Caching;
   using Zalsania.Kernel.Extensions;
   using Zalsania.Kernel.Layout;
-  using Zalsania.Kernel.Xml;
 
   public class ExtendedObjectMetadata {
     private readonly IDictionary<Tuple<Type, Type>, ExtendedObjectMetadata> configuredCopies =
@@ -126,7 +125,7 @@ namespace RenroMex.Crm.Model.Notes {
     }
 
     private ExtendedPropertyMetadata CreatePropertyMetadata(PropertyMetadata it, IEnumerable<string> hiddenFields) {
-      return ExtendedPropertyMetadata.Create(this.Metadata, it, isVisible: !hiddenFields.Contains(it.Key, StringComparer.InvariantCultureIgnoreCase));
+      return ExtendedPropertyMetadata.Create(this.Metadata, it, isVisibleForUser: !hiddenFields.Contains(it.Key, StringComparer.InvariantCultureIgnoreCase));
     }
 
     /// <summary>
@@ -230,7 +229,7 @@ namespace RenroMex.Crm.Model.Notes {
         this.PropertyMetadatas.Where(it => it.IsVisible).
           Select(
                  it =>
-                 new DummyLayoutItem<string>(it.Key, it.GroupName ?? "", comparisonOrder: it.DisplayOrderByConfig, isVisible: true)).
+                 new DummyLayoutItem<string>(it.Key, it.GroupName ?? "", displayOrder: it.DisplayOrderByConfig, isVisible: true)).
           Concat(this.PropertyGroups.Values.Select(it => new DummyLayoutItem<string>(it.GroupName, it.ParentGroupName ?? "", true, it.DisplayOrderByConfig, true)));
        
 

@@ -26,7 +26,7 @@ namespace RenroMex.Crm.Model.Notes
             // Entities not of type T read as null and ignore writes. A null setter stays null so
             // the result has no setter. The calculator's dependencies and the calculation order go
             // with the getter so dependent values can be recomputed in order.
-            return propertyMetadata.Create(entity => (entity is T) ? calculator.Calculate(entity) : null, setter==null ? (Action<object, object>) null : (entity,value) => { if (entity is T) setter((T)entity, value); }, calculator.Dependencies, depth: propertyMetadata.CalculationOrder);
+            return propertyMetadata.Create(entity => (entity is T) ? calculator.Calculate(entity) : null, setter==null ? (Action<object, object>) null : (entity,value) => { if (entity is T) setter((T)entity, value); }, calculator.Dependencies, calculationOrder: propertyMetadata.CalculationOrder);
         }
 
         public static ExtendedPropertyMetadata WithCalculatableGet<T>(this ExtendedPropertyMetadata propertyMetadata, Func<T, object> getter, IList<string> dependencies)
@@ -35,7 +35,7 @@ namespace RenroMex.Crm.Model.Notes
             // null.
             if (!propertyMetadata.IsCalculatable || getter == null)
                 return propertyMetadata;
-            return propertyMetadata.Create(entity => (entity is T) ? getter((T) entity) : null, null, dependencies, depth:propertyMetadata.CalculationOrder);
+            return propertyMetadata.Create(entity => (entity is T) ? getter((T) entity) : null, null, dependencies, calculationOrder:propertyMetadata.CalculationOrder);
         }
 
         public static ExtendedPropertyMetadata WithPredefinedGetAndSet<T>(this ExtendedPropertyMetadata propertyMetadata)
