@@ -27,7 +27,7 @@ namespace RenroMex.Crm.Notes.Wpf.Model
                                                                           // a callback that throws does not leave it open.
                                                                           CompleteTask(taskId);
                                                                           if (callback != null)
-                                                                              callback(ea.Cancelled ? null : ea.Result, ea.Error);
+                                                                              callback(ea.Cancelled || ea.Error != null ? null : ea.Result, ea.Error);
                                                                       };
                                client.LoadStartUpDataAsync();
                            });

@@ -26,7 +26,7 @@ namespace RenroMex.Crm.Notes.Wpf.Model
                                        {
                                            CompleteTask(taskId);
                                            if (callback != null)
-                                               callback(ea.Cancelled ? null : ea.Result, ea.Error);
+                                               callback(ea.Cancelled || ea.Error != null ? null : ea.Result, ea.Error);
                                        };
                                client.FindBySimpleCompoundCriteriaAsync(criteria);
                            });
