@@ -4,7 +4,6 @@ using System.Windows.Controls;
 using GalaSoft.MvvmLight.Messaging;
 using RenroMex.Wpf.Infrastructure.Messaging;
 using RenroMex.Wpf.Infrastructure.Ui;
-using Xceed.Wpf.Toolkit;
 
 using System.Windows.Threading;
 using RenroMex.Wpf.Infrastructure.Caching;

@@ -40,57 +40,63 @@ namespace RenroMex.Tests.Notes
         public void StartUpDataGivesEachEntityTypeItsStatusesLocationsAndFields()
         {
             var previousSettings = settingsField.GetValue(ApplicationState.Instance);
-            using (var server = new SoapStandIn())
-            using (var queue = new InlineTaskQueue())
+            try
             {
-                ApplicationState.Instance.Settings = new Dictionary<string, string> { { "RenroMex.Crm.Entity.SalesCall.DefaultLocation", "7" } };
-                server.Reply("LoadStartUpData", new StartUpData
+                using (var server = new SoapStandIn())
+                using (var queue = new InlineTaskQueue())
                 {
-                    EntityMetadatas = new ObservableCollection<EntityMetadata>
+                    ApplicationState.Instance.Settings = new Dictionary<string, string> { { "RenroMex.Crm.Entity.SalesCall.DefaultLocation", "7" } };
+                    server.Reply("LoadStartUpData", new StartUpData
                     {
-                        new EntityMetadata { ObjectType = "SalesCall", IconName = "Phone", PropertyMetadatas = new ObservableCollection<PropertyMetadata>
+                        EntityMetadatas = new ObservableCollection<EntityMetadata>
                         {
-                            new PropertyMetadata { Key = "Offer", Type = "string", IsRequired = true, IsVisible = true,
-                                PossibleValues = new ObservableCollection<PropertyPossibleValue> { new PropertyPossibleValue { Key = "A", Value = "Offer A" } } }
-                        } }
-                    },
-                    EntityStatuses = new Dictionary<string, ObservableCollection<Status>>
-                    {
-                        { "SalesCall", new ObservableCollection<Status> { new Status { Key = "Open", Value = "Open", IsActive = true }, new Status { Key = "Done", Value = "Done" } } }
-                    },
-                    EntityLocationTypes = new Dictionary<int, string> { { 2, "SalesCall" } },
-                    EntityLocations = new ObservableCollection<EntityLocation>
-                    {
-                        new EntityLocation { LocationId = 7, EntityLocationTypeId = 2, Description = "Office" },
-                        new EntityLocation { LocationId = 8, EntityLocationTypeId = 1, Description = "Elsewhere" }
-                    },
-                    SalesMen = new ObservableCollection<string> { "Ann" }
-                });
-                var done = new TaskCompletionSource<Tuple<StartUpData, Exception>>();
+                            new EntityMetadata { ObjectType = "SalesCall", IconName = "Phone", PropertyMetadatas = new ObservableCollection<PropertyMetadata>
+                                {
+                                    new PropertyMetadata { Key = "Offer", Type = "string", IsRequired = true, IsVisible = true,
+                                        PossibleValues = new ObservableCollection<PropertyPossibleValue> { new PropertyPossibleValue { Key = "A", Value = "Offer A" } } }
+                                } }
+                        },
+                        EntityStatuses = new Dictionary<string, ObservableCollection<Status>>
+                        {
+                            { "SalesCall", new ObservableCollection<Status> { new Status { Key = "Open", Value = "Open", IsActive = true }, new Status { Key = "Done", Value = "Done" } } }
+                        },
+                        EntityLocationTypes = new Dictionary<int, string> { { 2, "SalesCall" } },
+                        EntityLocations = new ObservableCollection<EntityLocation>
+                        {
+                            new EntityLocation { LocationId = 7, EntityLocationTypeId = 2, Description = "Office" },
+                            new EntityLocation { LocationId = 8, EntityLocationTypeId = 1, Description = "Elsewhere" }
+                        },
+                        SalesMen = new ObservableCollection<string> { "Ann" }
+                    });
+                    var done = new TaskCompletionSource<Tuple<StartUpData, Exception>>();
 
-                new Boot(server).LoadStartUpData((res, err) => done.SetResult(Tuple.Create(res, err)));
+                    new Boot(server).LoadStartUpData((res, err) => done.SetResult(Tuple.Create(res, err)));
 
-                var outcome = SoapStandIn.Outcome(done);
-                Assert.Null(outcome.Item2);
-                Assert.Equal("LoadStartUpData", server.Calls.Take().Key);
-                var data = outcome.Item1;
-                Assert.Equal("Ann", data.SalesMen.Single());
-                // As NotesBootStrapperViewModel.Configure builds it for each entity type.
-                var typeId = data.EntityLocationTypes.Single(it => it.Value == "SalesCall").Key;
-                var metadata = new ExtendedEntityMetadata(data.EntityMetadatas.Single(), data.EntityStatuses["SalesCall"],
-                    data.EntityLocations.Where(it => it.EntityLocationTypeId == typeId));
-                Assert.Equal("Open", metadata.DefaultStatus);
-                Assert.True(metadata.IsActiveStatus("open"));
-                Assert.False(metadata.IsActiveStatus("Done"));
-                Assert.Equal(new[] { "Office" }, metadata.Locations.Select(it => it.Description));
-                Assert.Equal(7, metadata.DefaultLocationId);
-                var offer = metadata.PropertyMetadatasMap["offer"];
-                Assert.Equal("Offer A", offer.PossibleValues.Single().Value);
-                // A required field with possible values defaults to the first one.
-                Assert.Equal("A", offer.DefaultValue);
-                Assert.True(queue.Tasks.Values.Single());
+                    var outcome = SoapStandIn.Outcome(done);
+                    Assert.Null(outcome.Item2);
+                    Assert.Equal("LoadStartUpData", server.Calls.Take().Key);
+                    var data = outcome.Item1;
+                    Assert.Equal("Ann", data.SalesMen.Single());
+                    // As NotesBootStrapperViewModel.Configure builds it for each entity type.
+                    var typeId = data.EntityLocationTypes.Single(it => it.Value == "SalesCall").Key;
+                    var metadata = new ExtendedEntityMetadata(data.EntityMetadatas.Single(), data.EntityStatuses["SalesCall"],
+                        data.EntityLocations.Where(it => it.EntityLocationTypeId == typeId));
+                    Assert.Equal("Open", metadata.DefaultStatus);
+                    Assert.True(metadata.IsActiveStatus("open"));
+                    Assert.False(metadata.IsActiveStatus("Done"));
+                    Assert.Equal(new[] { "Office" }, metadata.Locations.Select(it => it.Description));
+                    Assert.Equal(7, metadata.DefaultLocationId);
+                    var offer = metadata.PropertyMetadatasMap["offer"];
+                    Assert.Equal("Offer A", offer.PossibleValues.Single().Value);
+                    // A required field with possible values defaults to the first one.
+                    Assert.Equal("A", offer.DefaultValue);
+                    Assert.True(queue.Tasks.Values.Single());
+                }
             }
-            settingsField.SetValue(ApplicationState.Instance, previousSettings);
+            finally
+            {
+                settingsField.SetValue(ApplicationState.Instance, previousSettings);
+            }
         }
 
         [Fact]

@@ -289,7 +289,7 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel.Lists
         IEnumerable<EntityType> GetAllowedEntities()
         {
             var entityTypes = FindList<EntityType>("RenroMex.Crm.Core.Entities").ToList();
-            var allowedEntityTypes = (from entity in entityTypes let canViewEntity = IsAllowed(String.Format("RenroMex.Crm.Entity.{0}.CanView", entity.Type)) select entity).Select(Localized).ToList();
+            var allowedEntityTypes = (from entity in entityTypes let canViewEntity = IsAllowed(String.Format("RenroMex.Crm.Entity.{0}.CanView", entity.Type)) where canViewEntity select entity).Select(Localized).ToList();
 
             return allowedEntityTypes;
         }
