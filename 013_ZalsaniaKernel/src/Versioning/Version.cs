@@ -268,8 +268,6 @@ namespace Zalsania.Kernel.Versioning {
                     return 1;
                 if (NumericMiddle < other.NumericMiddle)
                     return -1;
-                if (!string.IsNullOrEmpty(other.AlphaStart))
-                    return 1;
                 return string.Compare(AlphaEnd, other.AlphaEnd, StringComparison.InvariantCultureIgnoreCase);
             }
             public override string ToString() {
