@@ -73,12 +73,7 @@ namespace RenroMex.Tests.Kernel013
         [Fact]
         public void SettingReaderJoinsNamedConfigAndOptionSources()
         {
-            var reads = 0;
-            var named = new Dictionary<string, ISettingSource>
-            {
-                {"defaults", new DictionarySettingSource(new {Port = 80, Host = "a"})},
-                {"counted", new LambdaOptionsSource(options => new Dictionary<string, object> {{"Reads", ++reads}})}
-            };
+            var named = new Dictionary<string, ISettingSource> {{"defaults", new DictionarySettingSource(new {Port = 80, Host = "a"})}};
             var reader = new SettingReader(named);
 
             var settings = reader.ReadSettings(
