@@ -11,6 +11,7 @@ namespace RenroMex.MasterDashboard.Wpf.Views
         {
             // Loads the XAML; phoneStatusesList stays null until this call runs.
             InitializeComponent();
+            DataContext = Caching.ModuleState.Instance.GetSharedViewModel<ViewModel.CallQueueViewModel>();
         }
     }
 }
