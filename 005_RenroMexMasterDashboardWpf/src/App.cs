@@ -3,6 +3,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows;
+using RenroMex.Crm.Notes.Wpf.ViewModel.Editor;
+using RenroMex.Crm.Notes.Wpf.Views;
+using RenroMex.Kernel.Domain;
+using RenroMex.Kernel.Relationships;
 using RenroMex.MasterDashboard.Wpf.ViewModel;
 using RenroMex.Portal.Security.Wpf.ViewModel;
 using RenroMex.Wpf.Infrastructure;
@@ -34,6 +38,7 @@ namespace RenroMex.MasterDashboard.Wpf
         {
             ApplicationState.Instance.UserSettings = new ApplicationSettings(Properties.Settings.Default);
             RegisterReceivers();
+            RegisterOpeners();
 
             // Creating the master dashboard state wakes the five other module states.
             ModuleStateBase<MasterDashboardState, Model.IRepositoryFactory>.Initialize();
@@ -76,6 +81,35 @@ namespace RenroMex.MasterDashboard.Wpf
                 foreach (var window in Windows.OfType<Window>().Where(it => it.Tag == msg.Tag || it.DataContext == msg.Tag).ToList())
                     window.Close();
             });
+        }
+
+        /// <summary>
+        /// Entities, entity infos and requests for new entities open in a follow-up editor window;
+        /// accounts are opened by the accounts module itself.
+        /// </summary>
+        private void RegisterOpeners()
+        {
+            var state = ApplicationState.Instance;
+            state.RegisterOpener<EntityInfo>(info => OpenEditor(editor => editor.EditEntityInfo(info)));
+            state.RegisterOpener<EntityInfoHolder>(entity => OpenEditor(editor => editor.EditObject(entity)));
+            state.RegisterOpener<CreateEntityRequest>(request => OpenEditor(editor => editor.CreateEntity(request)));
+        }
+
+        private void OpenEditor(Action<FollowupEditorViewModel> load)
+        {
+            var stack = Crm.Notes.Wpf.Caching.ModuleState.Instance.GetSharedViewModel<FollowupEditorStackViewModel>();
+            var editor = new FollowupEditorViewModel();
+            stack.Editors.Add(editor);
+            // The opener's options live only during this call, so the editor reads them here.
+            load(editor);
+            if (!editor.IsVisible)
+            {
+                stack.Editors.Remove(editor);
+                return;
+            }
+            var window = new Window { Title = "RenroMex", Tag = editor, Content = new EntityEditorView { DataContext = editor }, SizeToContent = SizeToContent.WidthAndHeight };
+            window.Closed += (s, ea) => stack.Editors.Remove(editor);
+            window.Show();
         }
 
         private void ShowTrayIcon(ContextMenuViewModel menu)
