@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Linq;
 using RenroMex.Crm.Notes.Wpf.ViewModel.Entities;
 using RenroMex.Kernel.Extensions;
-using RenroMex.Kernel.Query.Models;
 using RenroMex.Kernel.Relationships;
 using RenroMex.Wpf.Infrastructure.Messaging;
 using RenroMex.Wpf.Infrastructure.Properties;
@@ -290,7 +289,7 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel.Lists
         IEnumerable<EntityType> GetAllowedEntities()
         {
             var entityTypes = FindList<EntityType>("RenroMex.Crm.Core.Entities").ToList();
-            var allowedEntityTypes = (from entity in entityTypes let canViewEntity = IsAllowed(String.Format("RenroMex.Crm.Entity.{0}.CanView", entity.Type)) select entity).Select(Localized).ToList();
+            var allowedEntityTypes = (from entity in entityTypes let canViewEntity = IsAllowed(String.Format("RenroMex.Crm.Entity.{0}.CanView", entity.Type)) where canViewEntity select entity).Select(Localized).ToList();
 
             return allowedEntityTypes;
         }
