@@ -32,21 +32,44 @@ namespace RenroMex.Tests.Kernel004
             return new UserProfile(Guid.NewGuid(), "login", "Ann", "Lee", "ann@example.org", settings);
         }
 
+        /// <summary>
+        /// Mono's XAML reader fails once its WindowsBase is loaded (it maps System.Windows.Media
+        /// twice), and other tests load it, so the configured manager is checked in a fresh domain.
+        /// </summary>
+        public sealed class ConfiguredXamlCheck : MarshalByRefObject
+        {
+            public object[] Run()
+            {
+                var manager = new PermissionManager(User("canedit", "1"));
+                manager.Configure(Xaml);
+                return new object[]
+                {
+                    string.Join(",", manager.Select(p => p.Name)),
+                    manager.IsAllowed("edit"),
+                    manager.IsAllowed("Edit", User("CanEdit", "1", "ReadOnly", "1")),
+                    manager.IsAllowed("View"),
+                    manager.IsAllowed("View", User("CanView", "1")),
+                    manager.IsAllowed("Admin"),
+                    manager.IsAllowed("Report"),
+                    manager.IsAllowed("Report", User("Report", "0")),
+                    string.Join(",", manager.GetSettingNamesUsedForAllUsers())
+                };
+            }
+        }
+
         [Fact]
         public void ConfiguredXamlPermissionsAreCheckedAgainstUserSettings()
         {
-            var manager = new PermissionManager(User("canedit", "1"));
-            manager.Configure(Xaml);
-
-            Assert.Equal(new[] { "Edit", "View", "Admin", "Report" }, manager.Select(p => p.Name));
-            Assert.True(manager.IsAllowed("edit"));
-            Assert.False(manager.IsAllowed("Edit", User("CanEdit", "1", "ReadOnly", "1")));
-            Assert.False(manager.IsAllowed("View"));
-            Assert.True(manager.IsAllowed("View", User("CanView", "1")));
-            Assert.True(manager.IsAllowed("Admin"));
-            Assert.True(manager.IsAllowed("Report"));
-            Assert.False(manager.IsAllowed("Report", User("Report", "0")));
-            Assert.Equal(new[] { "CanView" }, manager.GetSettingNamesUsedForAllUsers());
+            var domain = AppDomain.CreateDomain("xaml", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                var check = (ConfiguredXamlCheck)domain.CreateInstanceAndUnwrap(typeof(ConfiguredXamlCheck).Assembly.FullName, typeof(ConfiguredXamlCheck).FullName);
+                Assert.Equal(new object[] { "Edit,View,Admin,Report", true, false, false, true, true, true, false, "CanView" }, check.Run());
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
         }
 
         [Fact]
