@@ -61,7 +61,8 @@ namespace RenroMex.Portal.Dashboard.Wpf.ViewModel
                     throw err;
 
                 // Once data is loaded, only ContentProvider is swapped and the rest is kept. A
-                // null result or null provider keeps the old texts.
+                // null result or null provider keeps the old texts; with neither there is nothing
+                // to set.
                 if (StartUpData != null)
                 {
                     if (res != null && res.ContentProvider != null)
@@ -70,11 +71,12 @@ namespace RenroMex.Portal.Dashboard.Wpf.ViewModel
                 else
                     StartUpData = res;
 
-                ApplicationState.SetContent(StartUpData.ContentProvider);
+                if (StartUpData != null)
+                    ApplicationState.SetContent(StartUpData.ContentProvider);
             });
         }
 
-        public void LoadStartupData(Action<StartUpData> callback)
+        public void LoadStartupData(Action<StartUpData> callback = null)
         {
             // Uses the saved language, or null when none is stored.
             ClientLanguage = UserSettings.SafeGetValue<string>("Language", null);
