@@ -36,7 +36,7 @@ namespace RenroMex.MasterDashboard.Wpf
 
         protected override void ApplicationStartup(object sender, StartupEventArgs e)
         {
-            ApplicationState.Instance.UserSettings = new ApplicationSettings(Properties.Settings.Default);
+            ApplicationState.Instance.UserSettings = new ApplicationSettings(Wpf.Properties.Settings.Default);
             RegisterReceivers();
             RegisterOpeners();
 
