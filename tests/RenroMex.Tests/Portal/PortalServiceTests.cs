@@ -52,7 +52,7 @@ namespace RenroMex.Tests.Portal
         [Fact]
         public void SettingsComePerUserAndByName()
         {
-            Assert.Equal("Extension=201,Theme=dark", harness.Remote.FindSettings(StandInServices.Ann));
+            Assert.Equal("Extension=201,Theme=dark", harness.Remote.FindSettings(new Guid(StandInServices.AnnId)));
             Assert.Equal("", harness.Remote.FindSettings(Guid.Empty));
             Assert.Equal("0a0a0a0a:Extension=201;0b0b0b0b:Extension=202", harness.Remote.FindSettingsByName("Extension"));
         }
@@ -308,7 +308,10 @@ namespace RenroMex.Tests.Portal
     [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
     public class StandInServices : IAuthenticationContract, IUserSettingsContract, IBootStrapperContract
     {
-        public static readonly Guid Ann = new Guid("0a0a0a0a-0000-0000-0000-000000000001");
+        // Read by the tests in the main domain as a constant, so this class (and the module
+        // assemblies behind it) load only in the child domain.
+        public const string AnnId = "0a0a0a0a-0000-0000-0000-000000000001";
+        public static readonly Guid Ann = new Guid(AnnId);
         public static readonly Guid Bob = new Guid("0b0b0b0b-0000-0000-0000-000000000002");
 
         public static readonly StandInServices Instance = new StandInServices();
