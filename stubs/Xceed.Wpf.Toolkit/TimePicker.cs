@@ -9,7 +9,7 @@ namespace Xceed.Wpf.Toolkit
 {
 	/// <summary>
 	/// Edits the time of day of Value. Typed text is read on Enter or when focus leaves; text that
-	/// is no time puts the last value back. Up and Down move the time by a quarter of an hour.
+	/// is no time puts the last value back.
 	/// </summary>
 	public class TimePicker : ContentControl
 	{
@@ -67,11 +67,6 @@ namespace Xceed.Wpf.Toolkit
 			if (e.Key == Key.Enter)
 			{
 				ReadText();
-			}
-			else if ((e.Key == Key.Up || e.Key == Key.Down) && Value.HasValue)
-			{
-				Value = Value.Value.AddMinutes(e.Key == Key.Up ? 15 : -15);
-				e.Handled = true;
 			}
 		}
 

@@ -61,8 +61,7 @@ namespace RenroMex.Portal.Dashboard.Wpf.ViewModel
                     throw err;
 
                 // Once data is loaded, only ContentProvider is swapped and the rest is kept. A
-                // null result or null provider keeps the old texts; with neither there is nothing
-                // to set.
+                // null result or null provider keeps the old texts.
                 if (StartUpData != null)
                 {
                     if (res != null && res.ContentProvider != null)
@@ -71,8 +70,7 @@ namespace RenroMex.Portal.Dashboard.Wpf.ViewModel
                 else
                     StartUpData = res;
 
-                if (StartUpData != null)
-                    ApplicationState.SetContent(StartUpData.ContentProvider);
+                ApplicationState.SetContent(StartUpData.ContentProvider);
             });
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Reflection;
 
@@ -86,17 +85,9 @@ namespace RenroMex.Wpf.Infrastructure.Caching
 
     void UpdateModuleTypes()
     {
-      // Dynamic assemblies (the DLR's) export no types, and an assembly whose types cannot load
-      // is skipped, so neither breaks the look-up of the others.
-      foreach (var a in AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic))
+      foreach (var a in AppDomain.CurrentDomain.GetAssemblies())
       {
-        try
-        {
-          AddAssembly(a);
-        }
-        catch (Exception e) when (e is TypeLoadException || e is ReflectionTypeLoadException || e is IOException)
-        {
-        }
+        AddAssembly(a);
       }
     }
   }

@@ -17,8 +17,7 @@ namespace RenroMex.Wpf.Infrastructure.Threading
 		}
 
 		/// <summary>
-		/// Remembers the calling thread's dispatcher as the UI dispatcher (MvvmLight's helper is
-		/// initialised too, for code that uses it).
+		/// Remembers the calling thread's dispatcher as the UI dispatcher.
 		/// </summary>
 		public static void Initialize()
 		{
@@ -27,7 +26,6 @@ namespace RenroMex.Wpf.Infrastructure.Threading
 				return;
 			}
 			uiDispatcher = Dispatcher.CurrentDispatcher;
-			GalaSoft.MvvmLight.Threading.DispatcherHelper.Initialize();
 		}
 
 		/// <summary>

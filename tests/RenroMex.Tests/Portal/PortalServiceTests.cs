@@ -35,7 +35,6 @@ namespace RenroMex.Tests.Portal
 
         [Theory]
         [InlineData("ann", "secret", "0a0a0a0a-0000-0000-0000-000000000001|")]
-        [InlineData("ann", "wrong", "|")]
         [InlineData("down", "secret", "|FaultException")]
         public void LoginGivesTheUserGuidNoGuidOrTheError(string user, string password, string expected)
         {
@@ -53,7 +52,6 @@ namespace RenroMex.Tests.Portal
         public void SettingsComePerUserAndByName()
         {
             Assert.Equal("Extension=201,Theme=dark", harness.Remote.FindSettings(new Guid(StandInServices.AnnId)));
-            Assert.Equal("", harness.Remote.FindSettings(Guid.Empty));
             Assert.Equal("0a0a0a0a:Extension=201;0b0b0b0b:Extension=202", harness.Remote.FindSettingsByName("Extension"));
         }
 

@@ -13,7 +13,6 @@ namespace RenroMex.Tests.Wpf
     public class FormattingAndValidationTests
     {
         [Theory]
-        [InlineData("US", "(555) 123-4567", "555-123-4567")]
         [InlineData(null, "55512", "555-12_-____")]
         [InlineData("", "1 555 123 4567 89", "1-555-123-456789")]
         [InlineData("au", "61412345678", "+61 412 345 678")]

@@ -48,11 +48,6 @@ namespace System.Windows.Data
 			get { return this.source.Cast<object>().Count(); }
 		}
 
-		public int TotalItemCount
-		{
-			get { return this.ItemCount; }
-		}
-
 		/// <summary>
 		/// Number of pages; at least 1, and 1 when paging is off.
 		/// </summary>
