@@ -61,7 +61,8 @@ namespace RenroMex.Portal.Dashboard.Wpf.ViewModel
                     throw err;
 
                 // Once data is loaded, only ContentProvider is swapped and the rest is kept. A
-                // null result or null provider keeps the old texts.
+                // null result or null provider keeps the old texts; with neither there is nothing
+                // to set.
                 if (StartUpData != null)
                 {
                     if (res != null && res.ContentProvider != null)
@@ -70,7 +71,8 @@ namespace RenroMex.Portal.Dashboard.Wpf.ViewModel
                 else
                     StartUpData = res;
 
-                ApplicationState.SetContent(StartUpData.ContentProvider);
+                if (StartUpData != null)
+                    ApplicationState.SetContent(StartUpData.ContentProvider);
             });
         }
 

@@ -85,7 +85,8 @@ namespace RenroMex.Wpf.Infrastructure.Caching
 
     void UpdateModuleTypes()
     {
-      foreach (var a in AppDomain.CurrentDomain.GetAssemblies())
+      // Dynamic assemblies (the DLR's) cannot export types, so they are skipped.
+      foreach (var a in AppDomain.CurrentDomain.GetAssemblies().Where(a => !a.IsDynamic))
       {
         AddAssembly(a);
       }

@@ -10,7 +10,7 @@ namespace RenroMex.Wpf.Infrastructure.Ui
             DependencyProperty.RegisterAttached("VisualState", typeof(string), typeof(StateManager),
                                                  new PropertyMetadata(OnVisualStateChanged));
 
-        public static string GetVisualStateProperty(DependencyObject obj)
+        public static string GetVisualState(DependencyObject obj)
         {
             return (string)obj.GetValue(VisualStateProperty);
         }
@@ -61,7 +61,7 @@ namespace RenroMex.Wpf.Infrastructure.Ui
             frameworkElement.Loaded -= OnFrameworkElementOnLoaded;
             // The value is read again at load time, so only the last state set before loading is
             // applied.
-            var newState = GetVisualStateProperty(frameworkElement);
+            var newState = GetVisualState(frameworkElement);
             if (newState == null)
                 return;
 
