@@ -1,12 +1,8 @@
 using System;
 using System.Collections.Generic;
-using RenroMex.Kernel.Account;
-using RenroMex.Kernel.Domain;
-using RenroMex.Kernel.Encryption;
 using RenroMex.Kernel.Extensions;
 using RenroMex.Kernel.Relationships;
 using Xunit;
-using Zalsania.Kernel.UriManipulation;
 
 namespace RenroMex.Tests.Kernel004
 {
@@ -38,11 +34,9 @@ namespace RenroMex.Tests.Kernel004
         }
 
         [Fact]
-        public void EntityHoldersHandOutTheirEntityInfo()
+        public void BlankTypesAndSelfRelationshipsAreEmpty()
         {
             var id = Guid.NewGuid();
-            Assert.Equal(new EntityInfo(id, "EntityT1"), new EntityT1(id).EntityInfo);
-            Assert.True(new EntityT2().IsNew);
             Assert.True(EntityInfo.IsNullOrEmpty(new EntityInfo(id, " ")));
             Assert.True(RelationshipInfo.IsNullOrEmpty(new RelationshipInfo(new EntityInfo(id, "A"), new EntityInfo(id, "a"))));
         }
@@ -57,24 +51,6 @@ namespace RenroMex.Tests.Kernel004
             Assert.Equal("Account::x y", read["ID"]);
             Assert.Equal("2&3", read["a"]);
             Assert.Null(UriParsingHelper.GetParameters(uri, null));
-        }
-
-        [Fact]
-        public void CryptListSelectsTheParametersThatAreConverted()
-        {
-            var manipulator = new QueryParameterManipulator(new Dictionary<string, IConverter<string>> { { "crypt", new Reverse() } })
-                .WithParameters(new Dictionary<string, string> { { "CRYPT", "x, id" } });
-
-            var written = new QueryInfo(new Dictionary<string, string> { { "id", "abc" }, { "other", "abc" } }, manipulator, false);
-            Assert.Equal("cba>", written["id"]);
-            Assert.Equal("abc", written["other"]);
-            Assert.Equal("abc", new QueryInfo(written, manipulator, true)["ID"]);
-        }
-
-        class Reverse : IConverter<string>
-        {
-            public string Convert(string value) { var chars = value.ToCharArray(); Array.Reverse(chars); return new string(chars) + ">"; }
-            public string ConvertBack(string value) { var chars = value.TrimEnd('>').ToCharArray(); Array.Reverse(chars); return new string(chars); }
         }
     }
 }

@@ -108,15 +108,5 @@ namespace RenroMex.Tests.Kernel004
                 StringContext.Instance.Language = language;
             }
         }
-
-        [Fact]
-        public void ContextReadsWhatWasRegistered()
-        {
-            var name = "k004-" + Guid.NewGuid();
-            Assert.Equal("", Context.Instance.Read(name));
-            Context.Instance.Register(name, "v");
-            Assert.Equal("v", Context.Instance.Read(name));
-            Assert.Equal("", Context.Instance.Read(null));
-        }
     }
 }

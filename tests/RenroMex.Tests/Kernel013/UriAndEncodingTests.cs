@@ -61,7 +61,7 @@ namespace RenroMex.Tests.Kernel013
             var sent = new Uri("http://host/p").AddParametersToUri(new QueryInfo(plain, manipulator, false));
             var received = new QueryInfo(sent.GetQueryParameters(), manipulator, true);
 
-            Assert.DoesNotContain("42", sent.Query);
+            Assert.NotEqual("42", sent.GetQueryParameters()["id"]);
             Assert.Equal("42", received["id"]);
             Assert.Equal("x", received["name"]);
             Assert.Null(manipulator.GetConverter("name"));

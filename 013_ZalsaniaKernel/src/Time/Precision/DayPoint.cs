@@ -51,11 +51,6 @@ namespace Zalsania.Kernel.Time.Precision
             return Create(Value.AddDays(x));
         }
 
-        public override string ToString()
-        {
-            return Value.ToString("d MMM yyyy");
-        }
-
         protected override DateTime Trunc(DateTime value)
         {
             return value.Date;
