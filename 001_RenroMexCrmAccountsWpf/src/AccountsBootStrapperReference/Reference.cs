@@ -138,18 +138,11 @@ namespace RenroMex.Crm.Accounts.Wpf.AccountsBootStrapperReference {
         
         private System.Threading.SendOrPostCallback onGetStartUpDataCompletedDelegate;
         
-        public AccountsBootStrapperClient() {
-        }
-        
         public AccountsBootStrapperClient(string endpointConfigurationName) : 
                 base(endpointConfigurationName) {
         }
         
         public AccountsBootStrapperClient(string endpointConfigurationName, string remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
-        }
-        
-        public AccountsBootStrapperClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
                 base(endpointConfigurationName, remoteAddress) {
         }
         

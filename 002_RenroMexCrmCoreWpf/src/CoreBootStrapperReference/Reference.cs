@@ -170,18 +170,11 @@ namespace RenroMex.Crm.Core.Wpf.CoreBootStrapperReference {
         
         private System.Threading.SendOrPostCallback onLoadStartUpDataCompletedDelegate;
         
-        public MyCoreBootStrapperClient() {
-        }
-        
         public MyCoreBootStrapperClient(string endpointConfigurationName) : 
                 base(endpointConfigurationName) {
         }
         
         public MyCoreBootStrapperClient(string endpointConfigurationName, string remoteAddress) : 
-                base(endpointConfigurationName, remoteAddress) {
-        }
-        
-        public MyCoreBootStrapperClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress) : 
                 base(endpointConfigurationName, remoteAddress) {
         }
         

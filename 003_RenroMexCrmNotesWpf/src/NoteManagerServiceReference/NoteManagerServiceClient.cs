@@ -39,18 +39,11 @@ namespace RenroMex.Crm.Notes.Wpf.NoteManagerServiceReference {
 
         private System.Threading.SendOrPostCallback onSaveDifferencesCompletedDelegate;
 
-        public NoteManagerServiceClient() {
-        }
-
         public NoteManagerServiceClient(string endpointConfigurationName) :
                 base(endpointConfigurationName) {
         }
 
         public NoteManagerServiceClient(string endpointConfigurationName, string remoteAddress) :
-                base(endpointConfigurationName, remoteAddress) {
-        }
-
-        public NoteManagerServiceClient(string endpointConfigurationName, EndpointAddress remoteAddress) :
                 base(endpointConfigurationName, remoteAddress) {
         }
 

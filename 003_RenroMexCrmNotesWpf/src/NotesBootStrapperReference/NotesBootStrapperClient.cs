@@ -33,18 +33,11 @@ namespace RenroMex.Crm.Notes.Wpf.NotesBootStrapperReference {
 
         private System.Threading.SendOrPostCallback onLoadStartUpDataCompletedDelegate;
 
-        public NotesBootStrapperClient() {
-        }
-
         public NotesBootStrapperClient(string endpointConfigurationName) :
                 base(endpointConfigurationName) {
         }
 
         public NotesBootStrapperClient(string endpointConfigurationName, string remoteAddress) :
-                base(endpointConfigurationName, remoteAddress) {
-        }
-
-        public NotesBootStrapperClient(string endpointConfigurationName, EndpointAddress remoteAddress) :
                 base(endpointConfigurationName, remoteAddress) {
         }
 
