@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
@@ -30,25 +31,106 @@ namespace RenroMex.Tests.Crm
             public Core(SoapStandIn server) { ClientFactory = name => new MyCoreBootStrapperClient(server.Binding, server.Address); }
         }
 
-        [Fact]
-        public void OpeningAnAccountLoadsItsDetailsThroughLoadAccountDetails()
+        static readonly Guid AccountGuid = Guid.NewGuid();
+
+        /// <summary>Calls one IAccountManager member; its callback's result and error complete the task.</summary>
+        static void Call(IAccountManager m, string member, TaskCompletionSource<Tuple<object, Exception>> done)
+        {
+            Action<object, Exception> r = (res, err) => done.SetResult(Tuple.Create(res, err));
+            Action<Exception> v = err => r(null, err);
+            var account = new Account { Id = AccountGuid };
+            switch (member)
+            {
+                case "FindAccountsByPhone": m.FindAccountsByPhone(new PhoneCriteria(), (a, e) => r(a, e)); break;
+                case "LoadAccountDetails": m.LoadAccountDetails(AccountGuid, (a, e) => r(a, e)); break;
+                case "FindByIds": m.FindByIds(new ObservableCollection<Guid> { AccountGuid }, (a, e) => r(a, e)); break;
+                case "FindMergeableAccounts": m.FindMergeableAccounts("A-1", (a, e) => r(a, e)); break;
+                case "FindByCriteria": m.FindByCriteria(new AccountCriteria(), (a, e) => r(a, e)); break;
+                case "CanAddRegNo": m.CanAddRegNo(3, "R-9", (a, e) => r(a, e)); break;
+                case "SaveAccountDetails": m.SaveAccountDetails(account, v); break;
+                case "AddSecondaryContact": m.AddSecondaryContact(new SecondaryContact(), v); break;
+                case "UpdateSecondaryContact": m.UpdateSecondaryContact(new SecondaryContact(), v); break;
+                case "SaveEquipments": m.SaveEquipments(account, v); break;
+                case "SaveMarketSegments": m.SaveMarketSegments(account, v); break;
+                case "SaveQualifiers": m.SaveQualifiers(account, v); break;
+                case "AddCropMix": m.AddCropMix(new CropMix(), v); break;
+                case "UpdateCropMix": m.UpdateCropMix(new CropMix(), v); break;
+                case "DeleteCropMix": m.DeleteCropMix(new CropMix(), v); break;
+                case "AddBudget": m.AddBudget(new Budget(), v); break;
+                case "UpdateBudget": m.UpdateBudget(new Budget(), v); break;
+                case "DeleteBudget": m.DeleteBudget(new Budget(), v); break;
+                case "SaveAddressDetails": m.SaveAddressDetails(account, v); break;
+                case "SaveRecordManagers": m.SaveRecordManagers(account, v); break;
+                default: throw new ArgumentException(member);
+            }
+        }
+
+        [Theory]
+        [InlineData("FindAccountsByPhone", "FindByPhoneCriteria")]
+        [InlineData("LoadAccountDetails", "LoadAccountDetails")]
+        [InlineData("FindByIds", "FindByIds")]
+        [InlineData("FindMergeableAccounts", "FindMergeableAccounts")]
+        [InlineData("FindByCriteria", "FindByCriteria")]
+        [InlineData("CanAddRegNo", "CanAddRegNo")]
+        [InlineData("SaveAccountDetails", "SaveAccountDetails")]
+        [InlineData("AddSecondaryContact", "AddSecondaryContact")]
+        [InlineData("UpdateSecondaryContact", "UpdateSecondaryContact")]
+        [InlineData("SaveEquipments", "SaveEquipments")]
+        [InlineData("SaveMarketSegments", "SaveMarketSegments")]
+        [InlineData("SaveQualifiers", "SaveQualifiers")]
+        [InlineData("AddCropMix", "AddCropMix")]
+        [InlineData("UpdateCropMix", "UpdateCropMix")]
+        [InlineData("DeleteCropMix", "DeleteCropMix")]
+        [InlineData("AddBudget", "AddBudget")]
+        [InlineData("UpdateBudget", "UpdateBudget")]
+        [InlineData("DeleteBudget", "DeleteBudget")]
+        [InlineData("SaveAddressDetails", "SaveAddressDetails")]
+        [InlineData("SaveRecordManagers", "SaveRecordManagers")]
+        public void EachAccountManagerCallReachesItsOperationAndHandsBackItsResult(string member, string operation)
         {
             using (var server = new SoapStandIn())
             using (var queue = new InlineTaskQueue())
             {
-                var accountGuid = Guid.NewGuid();
-                server.Reply("LoadAccountDetails", new Account { Id = accountGuid, Name = "Farm" });
-                var done = new TaskCompletionSource<Tuple<Account, Exception>>();
+                var found = new ObservableCollection<Account> { new Account { Id = AccountGuid, Name = "Farm" } };
+                foreach (var op in new[] { "FindByPhoneCriteria", "FindByIds", "FindMergeableAccounts", "FindByCriteria" })
+                    server.Reply(op, found);
+                server.Reply("LoadAccountDetails", found[0]);
+                server.Reply("CanAddRegNo", true);
+                var done = new TaskCompletionSource<Tuple<object, Exception>>();
 
-                new Manager(server).LoadAccountDetails(accountGuid, (res, err) => done.SetResult(Tuple.Create(res, err)));
+                Call(new Manager(server), member, done);
 
                 var outcome = SoapStandIn.Outcome(done);
                 Assert.Null(outcome.Item2);
-                Assert.Equal("Farm", outcome.Item1.Name);
-                var call = server.Calls.Take();
-                Assert.Equal("LoadAccountDetails", call.Key);
-                Assert.Contains("<accountGuid>" + accountGuid + "</accountGuid>", call.Value);
+                Assert.Equal(operation, server.Calls.Take().Key);
+                if (outcome.Item1 is IList<Account>)
+                    Assert.Equal("Farm", ((IList<Account>)outcome.Item1).Single().Name);
+                else if (operation == "LoadAccountDetails")
+                    Assert.Equal(AccountGuid, ((Account)outcome.Item1).Id);
+                else if (operation == "CanAddRegNo")
+                    Assert.Equal(true, outcome.Item1);
+                else
+                    Assert.Null(outcome.Item1);
                 Assert.True(queue.Tasks.Values.Single());
+            }
+        }
+
+        [Fact]
+        public void MergeAccountKeepsTheOrderOfAccountProspectAndUpdater()
+        {
+            using (var server = new SoapStandIn())
+            using (new InlineTaskQueue())
+            {
+                var ids = new[] { Guid.NewGuid(), Guid.NewGuid(), Guid.NewGuid() };
+                var done = new TaskCompletionSource<Exception>();
+
+                new Manager(server).MergeAccount(ids[0], ids[1], ids[2], done.SetResult);
+
+                Assert.Null(SoapStandIn.Outcome(done));
+                var body = server.Calls.Take().Value;
+                Assert.Contains("<accountGuid>" + ids[0] + "</accountGuid>", body);
+                Assert.Contains("<prospectGuid>" + ids[1] + "</prospectGuid>", body);
+                Assert.Contains("<updatedBy>" + ids[2] + "</updatedBy>", body);
             }
         }
 
