@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Reflection.Emit;
 using System.Text;
@@ -14,6 +12,7 @@ using RenroMex.PackageManagement.Packages;
 using RenroMex.PackageManagement.Repositories;
 using RenroMex.PackageManagement.Services;
 using RenroMex.PackageUpdater;
+using RenroMex.Tests.PackageManagement;
 using Xunit;
 
 namespace RenroMex.Tests.PackageUpdater
@@ -21,9 +20,8 @@ namespace RenroMex.Tests.PackageUpdater
     /// <summary>A package source and a version text served on 127.0.0.1, like the update web site.</summary>
     public sealed class PackageSourceFixture : IDisposable
     {
-        private readonly HttpListener listener = new HttpListener();
+        private readonly PackageSource server;
         public readonly string Root = PackageUpdaterTests.NewTempDirectory();
-        public readonly string BaseUri = "http://127.0.0.1:" + PackageUpdaterTests.FreePort() + "/";
         public volatile string VersionText;
 
         public PackageSourceFixture()
@@ -43,28 +41,14 @@ namespace RenroMex.Tests.PackageUpdater
                     manager.AddPackageFile(input + ".zip", false);
                 }
             }
-            listener.Prefixes.Add(BaseUri);
-            listener.Start();
-            new Thread(Serve) { IsBackground = true }.Start();
+            server = new PackageSource(Path.Combine(Root, "source"), path => path == "/version" ? Encoding.UTF8.GetBytes(VersionText) : null);
         }
 
-        private void Serve()
-        {
-            while (listener.IsListening)
-            {
-                HttpListenerContext context;
-                try { context = listener.GetContext(); } catch { return; }
-                var path = Path.Combine(Root, "source", Uri.UnescapeDataString(context.Request.Url.AbsolutePath.TrimStart('/')));
-                var body = context.Request.Url.AbsolutePath == "/version" ? Encoding.UTF8.GetBytes(VersionText) : File.Exists(path) ? File.ReadAllBytes(path) : null;
-                context.Response.StatusCode = body == null ? 404 : 200;
-                if (body != null) context.Response.OutputStream.Write(body, 0, body.Length);
-                context.Response.Close();
-            }
-        }
+        public string BaseUri => server.BaseUri;
 
         public void Dispose()
         {
-            listener.Close();
+            server.Dispose();
             Directory.Delete(Root, true);
         }
     }
@@ -155,15 +139,6 @@ namespace RenroMex.Tests.PackageUpdater
             return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "upd-" + Guid.NewGuid().ToString("N"))).FullName;
         }
 
-        public static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         /// <summary>The settings as 005's PackageManagerClient builds them, pointed at the local source.</summary>
         private Dictionary<string, string> Settings(string versionText)
         {
@@ -227,7 +202,7 @@ namespace RenroMex.Tests.PackageUpdater
             {
                 app.Install("tool", "1.1");
                 var settings = Settings("1.0");
-                settings["ConnectionString"] = "Data Source=127.0.0.1," + FreePort() + ";Initial Catalog=Portal;User ID=u;Password=p;Connect Timeout=1";
+                settings["ConnectionString"] = "Data Source=127.0.0.1," + PackageSource.FreePort() + ";Initial Catalog=Portal;User ID=u;Password=p;Connect Timeout=1";
                 var result = app.Run((s, name) =>
                 {
                     var updater = new PackagePackageUpdaterFactory().CreatePackageUpdater(s);
