@@ -50,11 +50,18 @@ namespace RenroMex.Wpf.Infrastructure.Threading
 		}
 
 		/// <summary>
-		/// Runs the action once on the dispatcher as soon as the condition holds. The condition is
-		/// checked on the dispatcher, first at once and then every 100 ms.
+		/// Runs the action once on the dispatcher as soon as the condition holds: at once when called
+		/// on the dispatcher's own thread with the condition already true, otherwise on the
+		/// dispatcher, which checks the condition first at once and then every 100 ms.
 		/// </summary>
 		public static void DelayUntil(Dispatcher dispatcher, Action action, Func<bool> condition)
 		{
+			if (dispatcher.CheckAccess() && condition())
+			{
+				action();
+				return;
+			}
+
 			dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() =>
 			{
 				if (condition())
