@@ -75,11 +75,15 @@ namespace RenroMex.MasterDashboard.Wpf
                 if (msg.Callback != null)
                     msg.Callback(true, viewModel);
             });
-            // Editors are shown in windows, so closing a "tab" closes the window that holds it.
+            // Editors are shown in windows, so closing a "tab" closes the window that holds it; an
+            // editor hidden before its window showed has none, and leaves the editor stack here.
             Messenger.Default.Register<CloseTabMessage>(this, msg =>
             {
                 foreach (var window in Windows.OfType<Window>().Where(it => it.Tag == msg.Tag || it.DataContext == msg.Tag).ToList())
                     window.Close();
+                var editor = msg.Tag as FollowupEditorViewModel;
+                if (editor != null)
+                    EditorStack.Editors.Remove(editor);
             });
         }
 
@@ -95,21 +99,28 @@ namespace RenroMex.MasterDashboard.Wpf
             state.RegisterOpener<CreateEntityRequest>(request => OpenEditor(editor => editor.CreateEntity(request)));
         }
 
+        private static FollowupEditorStackViewModel EditorStack
+        {
+            get { return Crm.Notes.Wpf.Caching.ModuleState.Instance.GetSharedViewModel<FollowupEditorStackViewModel>(); }
+        }
+
         private void OpenEditor(Action<FollowupEditorViewModel> load)
         {
-            var stack = Crm.Notes.Wpf.Caching.ModuleState.Instance.GetSharedViewModel<FollowupEditorStackViewModel>();
             var editor = new FollowupEditorViewModel();
-            stack.Editors.Add(editor);
+            EditorStack.Editors.Add(editor);
+            Window window = null;
+            // The editor becomes visible once its item is ready (for an entity info, after the
+            // asynchronous load), and its window shows then.
+            editor.PropertyChanged += (s, ea) =>
+            {
+                if (ea.PropertyName != "IsVisible" || !editor.IsVisible || window != null)
+                    return;
+                window = new Window { Title = "RenroMex", Tag = editor, Content = new EntityEditorView { DataContext = editor }, SizeToContent = SizeToContent.WidthAndHeight };
+                window.Closed += (s2, ea2) => EditorStack.Editors.Remove(editor);
+                window.Show();
+            };
             // The opener's options live only during this call, so the editor reads them here.
             load(editor);
-            if (!editor.IsVisible)
-            {
-                stack.Editors.Remove(editor);
-                return;
-            }
-            var window = new Window { Title = "RenroMex", Tag = editor, Content = new EntityEditorView { DataContext = editor }, SizeToContent = SizeToContent.WidthAndHeight };
-            window.Closed += (s, ea) => stack.Editors.Remove(editor);
-            window.Show();
         }
 
         private void ShowTrayIcon(ContextMenuViewModel menu)
@@ -160,7 +171,9 @@ namespace RenroMex.MasterDashboard.Wpf
                     : msg.MessageSeverity == BalloonMessage.Severity.Warning ? Forms.ToolTipIcon.Warning
                     : msg.MessageSeverity == BalloonMessage.Severity.Information ? Forms.ToolTipIcon.Info
                     : Forms.ToolTipIcon.None;
-                trayIcon.ShowBalloonTip(5000, string.IsNullOrEmpty(msg.Title) ? "RenroMex" : msg.Title, msg.Message ?? "", icon);
+                var title = string.IsNullOrEmpty(msg.Title) ? "RenroMex" : msg.Title;
+                // A balloon's text may not be empty: an error before content is loaded has none.
+                trayIcon.ShowBalloonTip(5000, title, string.IsNullOrEmpty(msg.Message) ? msg.MessageSeverity.ToString() : msg.Message, icon);
             }));
         }
     }
