@@ -1,14 +1,17 @@
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using RenroMex.Crm.Accounts.Wpf.AccountManagerReference;
 using RenroMex.Crm.Core.Wpf.ViewModel;
+using RenroMex.Crm.Notes.Wpf.ViewModel.Lists;
 using GalaSoft.MvvmLight.Command;
+using NotesModuleState = RenroMex.Crm.Notes.Wpf.Caching.ModuleState;
 
 namespace RenroMex.Crm.Accounts.Wpf.ViewModel
 {
     /// <summary>
     /// The account manager window: the accounts a call matched, and the opened account with its
-    /// activity feed.
+    /// activity feed and its list of notes, tasks, cases, opportunities, sales calls and follow-ups.
     /// </summary>
     public class AccountManagerViewModel : BaseViewModel
     {
@@ -16,6 +19,9 @@ namespace RenroMex.Crm.Accounts.Wpf.ViewModel
         {
             Accounts = new ObservableCollection<Account>();
             OpenCommand = new RelayCommand<Account>(Open);
+            // The entity list is the one the notes module registers as its shared view model.
+            NotesModuleState.Initialize();
+            EntityList = NotesModuleState.Instance.GetSharedViewModel<EntityListViewModel>();
             // Open(account) from anywhere, such as the call popup, lands here, so the opener is
             // registered as soon as this view model exists.
             RegisterOpener<Account>(OpenAccount);
@@ -50,6 +56,12 @@ namespace RenroMex.Crm.Accounts.Wpf.ViewModel
             private set { Set(() => ActivityFeed, ref activityFeed, value); }
         }
 
+        /// <summary>
+        /// The opened account's notes, tasks, cases, opportunities, sales calls and follow-ups;
+        /// setting its AccountGuid loads them.
+        /// </summary>
+        public EntityListViewModel EntityList { get; private set; }
+
         public RelayCommand<Account> OpenCommand { get; private set; }
 
         /// <summary>
@@ -76,6 +88,12 @@ namespace RenroMex.Crm.Accounts.Wpf.ViewModel
             SelectedAccount = account;
             CloseFeed();
             ActivityFeed = new ActivityCatalogViewModel(account.Id);
+            // A change of AccountGuid reloads the list; the same account opened again reloads it
+            // too, as its feed is rebuilt.
+            if (EntityList.AccountGuid == account.Id)
+                EntityList.Refresh();
+            else
+                EntityList.AccountGuid = account.Id;
 
             AccountManager.LoadAccountDetails(account.Id, (details, err) =>
             {
@@ -106,6 +124,7 @@ namespace RenroMex.Crm.Accounts.Wpf.ViewModel
             Accounts = new ObservableCollection<Account>();
             SelectedAccount = null;
             CloseFeed();
+            EntityList.AccountGuid = Guid.Empty;
             base.Cleanup();
         }
     }

@@ -120,6 +120,8 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel.Lists
             // children would query the old account.
             ResetAccountGuid();
 
+            RaisePropertyChanged("AllowedEntities");
+
             OnSalesCallListRefresh();
             OnFollowupListRefresh();
             OnOpportunityListRefresh();
@@ -285,6 +287,12 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel.Lists
             Items = newItems;
             ItemsForTeam = newItemsForTeam;
         }
+
+        /// <summary>
+        /// The types the list's filter offers: the same allowed types that UpdateItems narrows
+        /// Selection to. Raised again by Refresh, so a new account or sign-in reads them anew.
+        /// </summary>
+        public IEnumerable<EntityType> AllowedEntities { get { return GetAllowedEntities(); } }
 
         IEnumerable<EntityType> GetAllowedEntities()
         {
