@@ -45,11 +45,11 @@ namespace RenroMex.Crm.Core.Wpf.ViewModel
             
             UpdatePageSizes();
             
-            InitializeInterval();
+            UpdateIntervals();
 
-            // Runs before UseEditDateTime and OrderAscending are assigned below, so this first
-            // request uses their default values. Selection is still null here, which
-            // LoadActivities treats as no selection.
+            // UpdateIntervals has already set UseEditDateTime and OrderAscending to the same
+            // values assigned below, so this first request uses them. Selection is still null
+            // here, which LoadActivities treats as no selection.
             LoadActivities();
 
             PropertyChanged += OnExcludeCompletedChanged;
