@@ -28,7 +28,7 @@ namespace RenroMex.Crm.Notes.Wpf.Model.Calculator
 		{
 			// The quote group must match the same character on both sides, so input["Name'] is not
 			// taken as a reference.
-			var id = new Regex(@"input\[(?<quote>(""|'))(?<name>(\p{Lu}|\p{Ll}|\p{Lt}|\p{Lm}|\p{Lo}|\p{Nl}|_)((\p{Lu}|\p{Ll}|\p{Lt}|\p{Lm}|\p{Lo}|\p{Nl}|\p{Nd}|\p{Pc}|\p{Cf})+)*)\k<quote>\]|input\.(?<name>(\p{Lu}|\p{Ll}|\p{Lt}|\p{Lm}|\p{Lo}|\p{Nl}|_)((\p{Lu}|\p{Ll}|\p{Lt}|\p{Lm}|\p{Lo}|\p{Nl}|\p{Nd}|\p{Pc}|\p{Cf})+)*)");
+			var id = new Regex(@"input\[(?<quote>(""|'))(?<name>(\p{Lu}|\p{Ll}|\p{Lt}|\p{Lm}|\p{Lo}|\p{Nl}|_)((\p{Lu}|\p{Ll}|\p{Lt}|\p{Lm}|\p{Lo}|\p{Nl}|\p{Nd}|\p{Pc}|\p{Cf}))*)\k<quote>\]|input\.(?<name>(\p{Lu}|\p{Ll}|\p{Lt}|\p{Lm}|\p{Lo}|\p{Nl}|_)((\p{Lu}|\p{Ll}|\p{Lt}|\p{Lm}|\p{Lo}|\p{Nl}|\p{Nd}|\p{Pc}|\p{Cf}))*)");
 			return id;
 		}
 
