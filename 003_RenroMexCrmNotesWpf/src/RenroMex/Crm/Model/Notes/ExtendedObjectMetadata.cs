@@ -335,8 +335,6 @@ namespace RenroMex.Crm.Model.Notes {
 
         this.CheckAttachedProperties(entityTypes);
         result = this.Copy();
-        this.configuredCopies[key] = result;
-      }
 
       //transform base props
       result.PropertyMetadatas = this.PropertyMetadatas.Select(prop => {
@@ -384,6 +382,13 @@ namespace RenroMex.Crm.Model.Notes {
             ToDictionary(StringComparer.InvariantCultureIgnoreCase).Values.ToList();
       }
 
+      if (additionalProperties.Any() || addtionalGroups.Any()) {
+        // The copy gets its own group objects, because its layout is rebuilt below.
+        result.PropertyGroups = (this.Metadata.PropertyGroups ?? Enumerable.Empty<PropertyGroup>()).
+          Select(it => new KeyValuePair<string, ExtendedPropertyGroup>(it.GroupName ?? "", new ExtendedPropertyGroup(it))).
+          ToDictionary(StringComparer.InvariantCultureIgnoreCase);
+      }
+
       if (addtionalGroups.Any()) {
         // Groups whose name is null are left out here, while the constructor maps a null name to
         // the empty string.
@@ -404,6 +409,9 @@ namespace RenroMex.Crm.Model.Notes {
       // the layout shared from the source.
       if (additionalProperties.Any() || addtionalGroups.Any()) {
         result.CreateLayout();
+      }
+
+      this.configuredCopies[key] = result;
       }
 
       return result;
