@@ -60,23 +60,24 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel.Entities
             CreateNewCommand = new RelayCommand(CreateNewExecute);
             ChangeCommand = new RelayCommand(OnChangeCaseExecute);
             RefreshDuration();
-            // This handler stays on the first Value; CreateNewExecute replaces Value, and it does
-            // not follow the new object.
-            Value.PropertyChanged += (s, ea) =>
+            // CreateNewExecute moves this handler to the new object when it replaces Value.
+            Value.PropertyChanged += OnValuePropertyChanged;
+        }
+
+        private void OnValuePropertyChanged(object s, PropertyChangedEventArgs ea)
+        {
+            switch (ea.PropertyName)
             {
-                switch (ea.PropertyName)
-                {
-                    case nameof(Case.Status):
-                        // An empty or unknown status is reset to the first known one; First throws
-                        // if Statuses is empty.
-                        if (string.IsNullOrEmpty(Value.Status) || !Statuses.ContainsKey(Value.Status))
-                        {
-                            Value.Status = Statuses.First().Key;
-                        }
-                        break;
-                }
-                Revalidate(ea.PropertyName);
-            };
+                case nameof(Case.Status):
+                    // An empty or unknown status is reset to the first known one; First throws
+                    // if Statuses is empty.
+                    if (string.IsNullOrEmpty(Value.Status) || !Statuses.ContainsKey(Value.Status))
+                    {
+                        Value.Status = Statuses.First().Key;
+                    }
+                    break;
+            }
+            Revalidate(ea.PropertyName);
         }
 
         /// <summary>
@@ -280,6 +281,7 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel.Entities
         {
             SetFresh();
             ToEditMode(false);
+            Value.PropertyChanged -= OnValuePropertyChanged;
             Value = new Case
             {
                 Id = Guid.NewGuid(),
@@ -295,6 +297,7 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel.Entities
                 CategoryKey = Categories.Values.FirstOrDefault(),
                 OwnerUserGuids = new ObservableCollection<Guid> { UserProfile.Id },
             };
+            Value.PropertyChanged += OnValuePropertyChanged;
 
             ActiveUsers = Model.UserPermissionSelector.GetActiveUsers(Value.OwnerUserGuids, "RenroMex.Crm.Entity.Case.CanView");
 
