@@ -504,10 +504,15 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel.Entities {
 			}
 
 			IsBusy = true;
-			// The callback resets the editor and raises Saved whatever err holds.
+			// The callback resets the editor and raises Saved only when no error is reported; an
+			// error is rethrown, as the editor's save does.
 			NotesManagerViewModel.SaveDifferences(new Difference(null, new[] {
 				Value
 			}), null, err => {
+				if(err != null) {
+					IsBusy = false;
+					throw err;
+				}
 				SetFresh();
 				OnSaved();
 			});
