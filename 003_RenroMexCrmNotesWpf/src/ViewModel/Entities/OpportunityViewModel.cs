@@ -2,6 +2,7 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel.Entities {
   using System;
   using System.Collections.Generic;
   using System.Collections.ObjectModel;
+  using System.ComponentModel;
   using System.Linq;
   using System.Windows;
   using RenroMex.Crm.Notes.Wpf.Model;
@@ -39,7 +40,10 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel.Entities {
       CreateNewCommand = new RelayCommand(CreateNewExecute);
       ChangeCommand = new RelayCommand(OnChangeOpportunityExecute);
 
-      Value.PropertyChanged += (s, ea) => {
+      Value.PropertyChanged += OnValuePropertyChanged;
+    }
+
+    private void OnValuePropertyChanged(object s, PropertyChangedEventArgs ea) {
         switch(ea.PropertyName) {
         case "Status":
           // An empty or unknown status is replaced by the first listed status; that assignment
@@ -52,7 +56,6 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel.Entities {
 
         // Runs for every property change; only Status has rules at present.
         Revalidate(ea.PropertyName);
-      };
     }
 
     private void Revalidate(string propertyName) {
@@ -268,6 +271,7 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel.Entities {
       // Status starts at the first active status, so a new opportunity is never stamped as
       // completed; OwnerUserGuids starts with the current user, which meets the owner rule in
       // CanSaveModel.
+      Value.PropertyChanged -= OnValuePropertyChanged;
       Value = new Opportunity {
         Id = Guid.NewGuid(),
         AccountGuid = AccountGuid,
@@ -281,6 +285,7 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel.Entities {
         Probability = 0.5,
         OwnerUserGuids = new ObservableCollection<Guid> { UserProfile.Id }
       };
+      Value.PropertyChanged += OnValuePropertyChanged;
       ActiveUsers = UserPermissionSelector.GetActiveUsers(Value.OwnerUserGuids, "RenroMex.Crm.Entity.Opportunity.CanView");
       // Source and category default to the first option only when options exist; otherwise they
       // stay unset.
