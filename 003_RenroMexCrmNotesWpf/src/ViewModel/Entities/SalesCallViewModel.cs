@@ -171,6 +171,7 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel.Entities {
 			Value.PropertyChanged -= OnDurationChanged;
 			if (turnOn) {
 				RefreshDuration();
+				beginDateTime = Value.BeginDateTime;
 				PropertyChanged += OnDurationChanged;
 				Value.PropertyChanged += OnDurationChanged;
 			}
