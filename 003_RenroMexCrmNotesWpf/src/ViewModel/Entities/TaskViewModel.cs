@@ -64,6 +64,8 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel.Entities
                             BeginDateTime = Now,
                             IsCompleted = FindSetting("RenroMex.Crm.Entity.Task.CreateCompleted") == "1",
                         };
+            Value.PropertyChanged += (s, e) => Revalidate(e.PropertyName);
+            Revalidate("IsCompleted");
 
 			IsReadonly = false;
 			ShowErrors = false;
