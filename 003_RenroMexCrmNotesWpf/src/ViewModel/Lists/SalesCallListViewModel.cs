@@ -72,10 +72,10 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel.Lists {
 				return;
 			}
 
-			// With no account or no view permission only Items is cleared; ItemsForTeam keeps its
-			// previous contents.
+			// With no account or no view permission both Items and ItemsForTeam are cleared.
 			if (AccountGuid == Guid.Empty || !CanView()) {
 				items.Clear();
+				itemsForTeam.Clear();
 				return;
 			}
 
