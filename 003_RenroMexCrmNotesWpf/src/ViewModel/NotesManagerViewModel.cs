@@ -438,14 +438,15 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel
                     IsBusy = true;
 
                     // A deep copy keeps the criteria as sent, since the live object is replaced
-                    // once the result arrives.
+                    // as the fetch starts.
                     var lastCriteria = SimpleCompoundCriteria.DeepClone();
+                    var sentCriteria = SimpleCompoundCriteria;
+                    // Criteria are reset before the fetch, so anything added while it is pending
+                    // or during the callback belongs to the next fetch.
+                    ClearCriteria();
 
-                    NoteManager.FindBySimpleCompoundCriteria(SimpleCompoundCriteria, (res, err) =>
+                    NoteManager.FindBySimpleCompoundCriteria(sentCriteria, (res, err) =>
                     {
-                        // Criteria are reset before the callback, so anything added during the
-                        // callback belongs to the next fetch.
-                        ClearCriteria();
                         // The busy flag clears on error as well as on success, so a failed fetch
                         // does not block the context.
                         IsBusy = false;
