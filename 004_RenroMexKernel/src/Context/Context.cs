@@ -47,7 +47,10 @@ namespace RenroMex.Kernel.Context
         /// </summary>
         public string Read(string contextName)
         {
-            return map.SafeGetValue(contextName, string.Empty);
+            lock (map)
+            {
+                return map.SafeGetValue(contextName, string.Empty);
+            }
         }
         #endregion
     }
