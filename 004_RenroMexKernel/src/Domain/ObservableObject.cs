@@ -14,7 +14,7 @@ namespace RenroMex.Kernel.Domain
     /// reaches only the handlers stored here.
     /// </summary>
     [DataContract]
-    public class ObservableObject
+    public class ObservableObject : INotifyPropertyChanged
     {
         /// <summary>
         /// Caches the override check per concrete type. It is static and shared across threads, so
