@@ -109,9 +109,9 @@ namespace RenroMex.Kernel.Relationships
                 return bestType;
 
             // Fallback: any type that links the two types in either direction. Null entries are
-            // not filtered here.
+            // skipped here.
             return
-                allowedRelationships
+                allowedRelationships.Where(it => !ReferenceEquals(it, null))
                 .FirstOrDefault(relType => (relType.IsSecondType(mainEntityType) && relType.IsFirstType(linkedEntityType)) ||
                                            (relType.IsFirstType(mainEntityType) && relType.IsSecondType(linkedEntityType)));
         }
