@@ -43,6 +43,7 @@ namespace RenroMex.MasterDashboard.Wpf.Model
             {
                 Scheme = Uri.UriSchemeHttps,
                 Host = HostUri.Host,
+                Port = VersionUri.IsDefaultPort ? -1 : VersionUri.Port,
             };
 
             return new Dictionary<string, string>
