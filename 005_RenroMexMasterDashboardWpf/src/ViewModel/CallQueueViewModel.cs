@@ -156,7 +156,7 @@ namespace RenroMex.MasterDashboard.Wpf.ViewModel
             // Several entries may share a phone number, so keys are made distinct before timers
             // are stopped.
             var timersKeys = dispatcherTimersToStop
-                .Select(it => it.Phone)
+                .Select(it => it.Phone ?? string.Empty)
                 .Distinct()
                 .ToList();
             foreach ( var callStatus in dispatcherTimersToStop )
@@ -185,10 +185,10 @@ namespace RenroMex.MasterDashboard.Wpf.ViewModel
 
         private void RemoveStatusesByPhone(string phone)
         {
-            // Null or empty numbers are ignored and remove nothing.
-            if ( string.IsNullOrEmpty(phone) ) return;
+            // Null and empty numbers are treated as the same empty key.
+            var key = phone ?? string.Empty;
             var records = callStatuses
-                .Where(it => it.Phone == phone)
+                .Where(it => (it.Phone ?? string.Empty) == key)
                 .ToList();
             foreach ( var callStatus in records )
             {
@@ -196,8 +196,8 @@ namespace RenroMex.MasterDashboard.Wpf.ViewModel
             }
 
             DispatcherTimer timer;
-            if ( !dispatcherTimers.TryGetValue(phone, out timer) ) return;
-            dispatcherTimers.Remove(phone);
+            if ( !dispatcherTimers.TryGetValue(key, out timer) ) return;
+            dispatcherTimers.Remove(key);
             if ( (timer != null) && timer.IsEnabled ) timer.Stop();
         }
 
@@ -228,7 +228,7 @@ namespace RenroMex.MasterDashboard.Wpf.ViewModel
                 if ( !IsActiveCall(callStatus) ) return;
                 // Storing the timer under the phone number lets a later status or close action
                 // stop it.
-                dispatcherTimers[callStatus.Phone] = CreateTimer(callStatus.Phone);
+                dispatcherTimers[callStatus.Phone ?? string.Empty] = CreateTimer(callStatus.Phone);
                 callStatuses.Add(new CallStatusViewModel(callStatus));
                 ShowPopup();
             }
