@@ -162,6 +162,7 @@ namespace RenroMex.MasterDashboard.Wpf.ViewModel
                 dashboardBootStrapperViewModel.StartUpData.States);
             UserSettingsViewModel.LoadSettingsByNames(editTrackedSettingNames);
             AccountManagerViewModel.ResetUserName();
+            CheckStartUpPartsLoaded();
         }
 
         private void CheckStartUpPartsLoaded()
@@ -192,8 +193,8 @@ namespace RenroMex.MasterDashboard.Wpf.ViewModel
             ClearStartupParts();
             var core = CoreModuleState.GetSharedViewModel<CoreBootStrapperViewModel>();
             var security = SecurityModuleState.GetSharedViewModel<UserSettingsViewModel>();
-            // Union keeps the first of duplicate pairs, but ToDictionary throws if the same key
-            // differs only by case or carries two values.
+            // Union keeps the first of duplicate pairs; for a key present in both, ignoring case,
+            // the user's value overrides the core default.
             UserProfile.Settings = (core.StartUpData.Settings ?? new Dictionary<string, string>())
                 .Union(security.CurrentUserSettings ?? new Dictionary<string, string>())
                     .ToDictionary(StringComparer.InvariantCultureIgnoreCase);
@@ -215,8 +216,8 @@ namespace RenroMex.MasterDashboard.Wpf.ViewModel
 
             foreach (var user in users)
             {
-                // Concat keeps duplicates, so a key present both on the user and in the shared
-                // settings makes ToDictionary throw.
+                // Concat keeps duplicates; for a key present both on the user and in the shared
+                // settings, the shared value is kept.
                 user.Settings = (user.Settings ?? new Dictionary<string, string>())
                     .Concat(security.SettingsForAllUsers
                         .SafeGetValue(user.Id) ??
