@@ -75,8 +75,8 @@ namespace RenroMex.MasterDashboard.Wpf.ViewModel
                     {
                         Thread.Sleep(serverUpdateCheckInterval);
 
-                        // Once an update is known, later passes only repeat the notice and stop
-                        // querying the server, so the required version is not fetched again.
+                        // Once an update is known, later passes only repeat the notice and skip
+                        // querying the server until an update run clears the known state.
                         if (HasUpdates())
                         {
                             ReportPackageState(false);
@@ -211,7 +211,12 @@ namespace RenroMex.MasterDashboard.Wpf.ViewModel
 
         private Task StartUpdate()
         {
-            return TaskFactory.StartNew(() => PackageManagerClient.Update(PackageName, true));
+            return TaskFactory.StartNew(() =>
+            {
+                PackageManagerClient.Update(PackageName, true);
+                lock (lockObject)
+                    PackageState = null;
+            });
         }
 
         #endregion
