@@ -157,7 +157,7 @@ namespace RenroMex.PackageManagement.ManagerApplication
         // the root.
         while((outputUri != null) && outputUri.ToString().StartsWith(inputUriString, StringComparison.InvariantCultureIgnoreCase))
         {
-          var outDirinfo = new DirectoryInfo(outputUri.AbsolutePath);
+          var outDirinfo = new DirectoryInfo(outputUri.LocalPath);
           if (inputUri == outputUri)
           {
             if(!putIntoFile)
