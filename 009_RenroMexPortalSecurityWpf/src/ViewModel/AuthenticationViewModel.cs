@@ -209,6 +209,7 @@ namespace RenroMex.Portal.Security.Wpf.ViewModel {
                   if (err != null) {
                       UserGuid = Guid.Empty;
                       IsCredentialsInvalid = true;
+                      OnLoggedIn();
                       return;
                   }
 
@@ -270,6 +271,7 @@ namespace RenroMex.Portal.Security.Wpf.ViewModel {
             if (err != null) 
             {
                 UserGuid = Guid.Empty;
+                OnLoggedIn();
                 throw err;
             }
 
