@@ -108,8 +108,8 @@ namespace RenroMex.Wpf.Assets.Behaviors
       var rect2 = new Rect (
           workingArea.Left + Distance.Left, 
           workingArea.Top + Distance.Top, 
-          workingArea.Width - (Distance.Left + Distance.Right) - AssociatedObject.Width,
-          workingArea.Height - (Distance.Top + Distance.Bottom) - AssociatedObject.Height);
+          workingArea.Width - (Distance.Left + Distance.Right) - AssociatedObject.ActualWidth,
+          workingArea.Height - (Distance.Top + Distance.Bottom) - AssociatedObject.ActualHeight);
       PositionInRect (rect2);
     }
 
