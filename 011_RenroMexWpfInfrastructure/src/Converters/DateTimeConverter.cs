@@ -16,8 +16,8 @@ namespace RenroMex.Wpf.Infrastructure.Converters
       = new Dictionary<DateTimeFormatInfo, FormatStrings>();
 
     /// <summary>
-    /// Cached per DateTimeFormatInfo instance; new CultureInfo objects each call give new keys, so
-    /// the cache can keep growing.
+    /// Cached per DateTimeFormatInfo instance; CultureInfo.GetCultureInfo returns the same culture
+    /// for a name, so each language is cached once.
     /// </summary>
     FormatStrings GetFormatStrings(CultureInfo culture)
     {
@@ -65,7 +65,7 @@ namespace RenroMex.Wpf.Infrastructure.Converters
       // The binding culture is ignored; a "Language" context value overrides the thread culture.
       culture = System.Threading.Thread.CurrentThread.CurrentCulture;
       if (!string.IsNullOrWhiteSpace(Context.Instance.Read("Language")))
-        culture = new CultureInfo(Context.Instance.Read("Language"));
+        culture = CultureInfo.GetCultureInfo(Context.Instance.Read("Language"));
 
       var formatStrings = GetFormatStrings(culture);
       var dt = (DateTime)value;
