@@ -335,8 +335,8 @@ namespace RenroMex.Wpf.Infrastructure.Mvvm.Selector {
 		/// </summary>
 		public static bool HasManagedUsers(IList<Guid> userGuids, string userSettingKey) {
 			var appState = ApplicationState.Instance;
-			// SafeContains is used because userGuids may be null; a null list then reaches
-			// Intersect only after the setting checks.
+			// SafeContains is used because userGuids may be null; a null list then yields
+			// false after the setting checks.
 			if (userGuids.SafeContains(appState.UserProfile.Id)) {
 				return true;
 			}
@@ -359,7 +359,7 @@ namespace RenroMex.Wpf.Infrastructure.Mvvm.Selector {
 				}
 			}
 
-			return settingUserIds.Intersect(userGuids).Any();
+			return userGuids != null && settingUserIds.Intersect(userGuids).Any();
 		}
 
 		private void RefreshUsers() {
