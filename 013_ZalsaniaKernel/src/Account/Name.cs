@@ -61,7 +61,7 @@ namespace Zalsania.Kernel.Account
 
         /// <summary>
         /// Takes the first character of each part, e.g. John Paul Smith with '.' gives "J.P.S"; a
-        /// single empty First or Last throws because its first character is indexed.
+        /// single empty First or Last contributes no character, e.g. only Smith gives ".S".
         /// </summary>
         public string InitialsWithDelimeter(char delimeter)
         {
@@ -69,9 +69,14 @@ namespace Zalsania.Kernel.Account
                 return "";
 
             if (!String.IsNullOrEmpty(Middle))
-                return String.Format("{0}{1}{2}{3}{4}", First[0], delimeter, Middle[0], delimeter, Last[0]);
+                return String.Format("{0}{1}{2}{3}{4}", FirstChar(First), delimeter, FirstChar(Middle), delimeter, FirstChar(Last));
 
-            return String.Format("{0}{1}{2}", First[0], delimeter, Last[0]);
+            return String.Format("{0}{1}{2}", FirstChar(First), delimeter, FirstChar(Last));
+        }
+
+        private static string FirstChar(string part)
+        {
+            return String.IsNullOrEmpty(part) ? "" : part.Substring(0, 1);
         }
 
         /// <summary>
