@@ -10,13 +10,24 @@ namespace Zalsania.Kernel.Caching
     {
         private readonly ObjectCacheBase<T, Boolean> objectCache;
         private volatile Boolean toggle;
+        private volatile Boolean reloadPending;
 
         public ObjectLoader(Func<T> newCallback)
         {
             // The cached context is the toggle, and it expires whenever the toggle differs from
             // the value seen at the last refresh.
             objectCache = new ObjectCacheBase<T, bool>(newCallback, x => newCallback(),
-                                                       () => toggle, (v1, v2) => v1 != v2);
+                                                       () => CurrentToggle(), (v1, v2) => v1 != v2);
+        }
+
+        private Boolean CurrentToggle()
+        {
+            if (reloadPending)
+            {
+                reloadPending = false;
+                toggle = !toggle;
+            }
+            return toggle;
         }
 
         public T Value
@@ -35,8 +46,8 @@ namespace Zalsania.Kernel.Caching
 
         public void Reload()
         {
-            // Two Reload calls between reads flip the toggle back, so no reload happens.
-            toggle = !toggle;
+            // The toggle flips once on the next read, however many Reload calls came before it.
+            reloadPending = true;
             OnReloaded();
         }
 
