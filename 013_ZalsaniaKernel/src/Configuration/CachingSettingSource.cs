@@ -23,7 +23,7 @@ namespace Zalsania.Kernel.Configuration
                 return;
             }
 
-            this.OriginalSettings = settingSource.ReadSettings(originalOptions);
+            this.OriginalSettings = this.SettingSource.ReadSettings(originalOptions);
         }
 
         private IDictionary<string, object> OriginalSettings { get; set; }
