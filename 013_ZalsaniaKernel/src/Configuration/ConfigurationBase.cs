@@ -381,10 +381,15 @@ namespace Zalsania.Kernel.Configuration
 
                 var connectionStringSource = (externalConnectionStrings.Values.Concat(new[] {GetConnectionStrings()})).ToList();
 
-                // External connection strings are added first, then the main file's; a duplicate
-                // name makes Add throw.
+                // External connection strings are added first, then the main file's; a later entry
+                // with the same name replaces the earlier one.
                 foreach (var i in connectionStringSource.SelectMany(it => it.OfType<ConnectionStringSettings>()))
                 {
+                    if (connectionStrings[i.Name] != null)
+                    {
+                        connectionStrings.Remove(i.Name);
+                    }
+
                     connectionStrings.Add(i);
                 }
 
