@@ -171,7 +171,7 @@ namespace Zalsania.Kernel.Conversion {
         if (convertFunc != null) {
           // Non-string values with no object-to-object delegate are round-tripped through
           // ToString, e.g. 5m to int becomes "5" and then 5.
-          return convertFunc(obj.ToString());
+          return convertFunc(Convert.ToString(obj, CultureInfo.InvariantCulture));
         }
         return DefaultChangeType(obj, toType);
       } catch (Exception) {

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using RenroMex.Kernel.Context;
 using RenroMex.Kernel.Extensions;
 using RenroMex.Kernel.List;
@@ -78,6 +80,17 @@ namespace RenroMex.Tests.Kernel004
             var id = storage.Push("42");
 
             Assert.Equal(42, storage.Pop<int>(id));
+
+            var culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                Assert.Equal(1.5, storage.Pop<double>(storage.Push(1.5m)));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
