@@ -242,9 +242,9 @@ namespace Zalsania.Kernel.Extensions {
 			}
 
 			converter = converter ?? SmartConverter.Instance;
-			// Entries are read as DictionaryEntry; a key or value that fails conversion throws
+			// Entries are read through the keys and the indexer; a key or value that fails conversion throws
 			// here, since nothing catches the exception.
-			return dictionary.OfType<DictionaryEntry>().ToDictionarySafe(kv => converter.ChangeType<TKey>(kv.Key), kv => converter.ChangeType<TValue>(kv.Value), equalityComparer);
+			return dictionary.Keys.Cast<object>().ToDictionarySafe(k => converter.ChangeType<TKey>(k), k => converter.ChangeType<TValue>(dictionary[k]), equalityComparer);
 		}
 
 		/// <summary>
