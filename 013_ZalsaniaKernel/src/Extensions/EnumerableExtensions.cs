@@ -39,8 +39,8 @@ namespace Zalsania.Kernel.Extensions {
 			var enumerable = source;
 
 			// One enumerator is shared across chunks, so each chunk must be fully consumed before
-			// the next is built; the enumerator is never disposed.
-			var enumerator = enumerable.GetEnumerator();
+			// the next is built; the enumerator is disposed when enumeration ends or is abandoned.
+			using(var enumerator = enumerable.GetEnumerator()) {
 			var moveNext = true;
 
 			while(moveNext) {
@@ -67,6 +67,7 @@ namespace Zalsania.Kernel.Extensions {
 				if(chunkResult.Item1.Count > 0) {
 					yield return chunkResult.Item1;
 				}
+			}
 			}
 		}
 
