@@ -73,7 +73,7 @@ namespace Zalsania.Kernel.Layout
             List<DummyLayoutItem<TKey>> topItems = items.Where((it) => ReferenceEquals(it.ParentKey, null)).ToList();
             // Groups by parent key. Groups whose parent is a layout are moved into that layout
             // below, so what is left holds only items whose parent is unknown.
-            Dictionary<TKey, List<DummyLayoutItem<TKey>>> itemsWithParents = items.GroupBy((it) => it.ParentKey, equalityComparer).Where((gr) => !ReferenceEquals(gr.Key, null)).ToDictionary((gr) => gr.Key, (gr) => gr.ToList());
+            Dictionary<TKey, List<DummyLayoutItem<TKey>>> itemsWithParents = items.GroupBy((it) => it.ParentKey, equalityComparer).Where((gr) => !ReferenceEquals(gr.Key, null)).ToDictionary((gr) => gr.Key, (gr) => gr.ToList(), equalityComparer);
             foreach (var layout in layouts.Values)
             {
                 var childItems = itemsWithParents.SafeGetValue(layout.Key);
