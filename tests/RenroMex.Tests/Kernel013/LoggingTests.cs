@@ -134,6 +134,30 @@ namespace RenroMex.Tests.Kernel013
         }
 
         [Fact]
+        public void AChildReferringBackToItsParentIsLoggedWithoutTheBackReference()
+        {
+            var writer = new StringWriter();
+            var parent = new Parent {Name = "p", Child = new Child {Name = "c"}};
+            parent.Child.Parent = parent;
+
+            new TextWriterLogger(writer, new FixedClock()).Log(parent, Level.Debug);
+
+            Assert.Equal("01/02/2024 03:04:05 DEBUG: {\"Child\":{\"Name\":\"c\"},\"Name\":\"p\"}" + Environment.NewLine, writer.ToString());
+        }
+
+        public class Parent
+        {
+            public string Name { get; set; }
+            public Child Child { get; set; }
+        }
+
+        public class Child
+        {
+            public string Name { get; set; }
+            public Parent Parent { get; set; }
+        }
+
+        [Fact]
         public void LoggerLogKeepsEntriesUntilClearedOrFlushed()
         {
             var log = LoggerLog.Instance;
