@@ -105,7 +105,7 @@ namespace Zalsania.Kernel.Range {
 
         public override int GetHashCode() {
             // Hashes the stored value; for the infinity instances this is the default of T.
-            return value.GetHashCode();
+            return value == null ? 0 : value.GetHashCode();
         }
 
         public override string ToString() {
