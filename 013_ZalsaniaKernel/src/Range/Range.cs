@@ -270,11 +270,11 @@ namespace Zalsania.Kernel.Range {
         }
 
         /// <summary>
-        /// Uses only the raw lower limit, not the normalized one, so ranges equal only after
-        /// normalization can still hash differently.
+        /// Uses the lower limit of the normalized range, so ranges equal after normalization hash
+        /// alike.
         /// </summary>
         public override int GetHashCode() {
-            return lower == null ? 0 : lower.GetHashCode();
+            return lower == null ? 0 : Normalize().LowerLimit.GetHashCode();
         }
 
         public override string ToString() {
