@@ -113,11 +113,11 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel.Lists
         private void Refresh()
         {
             if (IsInDesignMode) { return; }
-            // With no account or no view permission the own list is emptied; ItemsForTeam keeps
-            // its previous content.
+            // With no account or no view permission both Items and ItemsForTeam are cleared.
             if (AccountGuid == Guid.Empty || !CanView())
             {
                 items.Clear();
+                itemsForTeam.Clear();
                 return;
             }
 

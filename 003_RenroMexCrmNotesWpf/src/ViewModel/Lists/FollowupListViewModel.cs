@@ -135,10 +135,11 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel.Lists {
 			if (IsInDesignMode) {
 				return;
 			}
-			// Without an account or view permission only the user's own list is cleared.
-			// ItemsForTeam keeps its previous content.
+			// Without an account or view permission both the user's own list and ItemsForTeam
+			// are cleared.
 			if (AccountGuid == Guid.Empty || !CanView()) {
 				items.Clear();
+				itemsForTeam.Clear();
 				return;
 			}
 

@@ -125,11 +125,12 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel.Lists
         {
             if (IsInDesignMode)
                 return;
-            // With no account or no view permission, only the own-notes list is emptied; the team
-            // list keeps its contents.
+            // With no account or no view permission, both the own-notes list and the team list
+            // are emptied.
             if (AccountGuid == Guid.Empty || !CanView())
             {
                 items.Clear();
+                itemsForTeam.Clear();
                 return;
             }
             // One criterion is sent: active notes of this entity type for the current account

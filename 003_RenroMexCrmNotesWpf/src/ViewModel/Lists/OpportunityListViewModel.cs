@@ -106,10 +106,11 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel.Lists {
       if (IsInDesignMode) {
         return;
       }
-      // With no account selected or no view permission, the own list is emptied and no request is
-      // sent; the team list keeps its contents.
+      // With no account selected or no view permission, the own list and the team list are emptied
+      // and no request is sent.
       if (AccountGuid == Guid.Empty || !CanView()) {
         items.Clear();
+        itemsForTeam.Clear();
         return;
       }
       // Only active opportunities of the current account are requested.
