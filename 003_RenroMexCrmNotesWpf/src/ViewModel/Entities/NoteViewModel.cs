@@ -59,22 +59,25 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel.Entities
 
             SaveCommand = new RelayCommand(() => { }, CanSave);
             CreateNewCommand = new RelayCommand(CreateNewNote);
-            Value.PropertyChanged += (s, ea) =>
+            // CreateNewNote moves this handler to the new object when it replaces Value.
+            Value.PropertyChanged += OnValuePropertyChanged;
+        }
+
+        private void OnValuePropertyChanged(object s, PropertyChangedEventArgs ea)
+        {
+            switch (ea.PropertyName)
             {
-                switch (ea.PropertyName)
-                {
-                    case "Status":
-                        // A status that is empty or not among the known statuses is replaced with
-                        // the first known one.
-                        if (string.IsNullOrEmpty(Value.Status) || !Statuses.ContainsKey(Value.Status))
-                        {
-                            // First throws when no statuses are loaded, so this assumes the Note
-                            // status list is not empty.
-                            Value.Status = Statuses.First().Key;
-                        }
-                        break;
-                }
-            };
+                case "Status":
+                    // A status that is empty or not among the known statuses is replaced with
+                    // the first known one.
+                    if (string.IsNullOrEmpty(Value.Status) || !Statuses.ContainsKey(Value.Status))
+                    {
+                        // First throws when no statuses are loaded, so this assumes the Note
+                        // status list is not empty.
+                        Value.Status = Statuses.First().Key;
+                    }
+                    break;
+            }
         }
 
         #endregion
@@ -234,6 +237,7 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel.Entities
         {
             SetFresh();
             //Create new note
+            Value.PropertyChanged -= OnValuePropertyChanged;
             Value = new Note
             {
                 Id = Guid.NewGuid(),
@@ -247,6 +251,7 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel.Entities
                 CreateDateTime = DateTime.UtcNow
                 
             };
+            Value.PropertyChanged += OnValuePropertyChanged;
             // Errors stay hidden on a fresh note until the next save attempt.
             ShowErrors = false;
         }
