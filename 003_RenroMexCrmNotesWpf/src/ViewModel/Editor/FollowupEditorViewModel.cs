@@ -1114,17 +1114,18 @@ namespace RenroMex.Crm.Notes.Wpf.ViewModel.Editor {
 			
 			var relationshipDiff = RelationshipManagerViewModel.ShouldAutoSaveDifferences ? RelationshipManagerViewModel.GetDifference() : null;
 
-			// In the callback the relationship cache is updated and OnSaved runs before any error
-			// is rethrown, so save listeners run on failure too.
+			// An error is rethrown before the editor is reset, so a failed save keeps the editor
+			// open with its edits; only a save that succeeds updates the relationship cache and
+			// raises Saved.
 			notesmgr.SaveDifferences(new Kernel.Differences.Difference( null,entities ),relationshipDiff,err => {
+				if(err != null) {
+					throw err;
+				}
 				SetFresh();
 				if(relationshipDiff != null) {
 					notesmgr.Update( relationshipDiff );
 				}
 				OnSaved();
-				if(err != null) {
-					throw err;
-				}
 			});
 		}
 
