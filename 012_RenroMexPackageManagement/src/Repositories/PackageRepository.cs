@@ -232,8 +232,8 @@ namespace RenroMex.PackageManagement.Repositories
                 throw new PackagesNotFoundException(new List<PackageId>(notFoundIds));
             }
 
-            // Each package file is parsed here, so a missing local file makes ParseFromZipFile
-            // fail.
+            // Each package file is parsed here; a missing local file parses as an empty Package,
+            // whose id differs, so it counts as needing fetching.
             return (from package in packages
                     let packageFullPath = GetPackageFullPath(package)
                     select new { package, packageFullPath } into tmp
