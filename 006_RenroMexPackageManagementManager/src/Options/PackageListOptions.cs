@@ -13,7 +13,7 @@ namespace RenroMex.PackageManagement.ManagerApplication.Options
     public class PackageListOptions
     {
         [VLA(typeof(List<string>))]
-        public IList<string> OtherStuff { get; set; }
+        public IList<string> PackageNamesAndVersions { get; set; }
 
         /// <summary>
         /// A token starting with "=" binds as the version of the name before it; without one the
@@ -48,13 +48,13 @@ namespace RenroMex.PackageManagement.ManagerApplication.Options
         }
 
         /// <summary>
-        /// Rebuilt from OtherStuff on every read, so callers get a fresh list each time.
+        /// Rebuilt from PackageNamesAndVersions on every read, so callers get a fresh list each time.
         /// </summary>
         public IList<PackageId> PackageIds
         {
             get
             {
-                return (GetPackageIds(OtherStuff));
+                return GetPackageIds(PackageNamesAndVersions);
             }
         }
     }

@@ -34,7 +34,7 @@ namespace RenroMex.Tests.PackageManagement
         [Fact]
         public void PackageIdsPairNamesWithVersionsAndSimplifyNames()
         {
-            var options = new InstallOptions { OtherStuff = new List<string> { "My Tool!", "=1.2", "b", "my tool", "=1.2" } };
+            var options = new InstallOptions { PackageNamesAndVersions = new List<string> { "My Tool!", "=1.2", "b", "my tool", "=1.2" } };
             var ids = options.PackageIds;
             Assert.Equal(new[] { "my-tool_1.2.zip", "b_.zip" }, ids.Select(id => id.FileName));
             Assert.False(PackageId.IsNullOrEmpty(ids[0]));
