@@ -146,9 +146,7 @@ namespace RenroMex.Wpf.Infrastructure.Ui
             var mmi = (MINMAXINFO)Marshal.PtrToStructure(lParam, typeof(MINMAXINFO));
 
             // Adjust the maximized size and position to fit the work area of the correct monitor
-            var MONITOR_DEFAULTTONEAREST = 2;
-
-            var monitor = MonitorFromWindow(hwnd, MONITOR_DEFAULTTONEAREST);
+            var monitor = MonitorFromWindow(hwnd, (int)MonitorFromWindowFlags.MONITOR_DEFAULTTONEAREST);
             if (monitor != IntPtr.Zero)
             {
 
