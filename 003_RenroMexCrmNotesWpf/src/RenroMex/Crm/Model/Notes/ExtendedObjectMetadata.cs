@@ -61,9 +61,15 @@ namespace RenroMex.Crm.Model.Notes {
 
       this.NormalizePropertyOrder();
 
-      // A group with a null name is keyed as the empty string, which is the same parent name given
-      // to ungrouped items.
-      this.PropertyGroups = (this.Metadata.PropertyGroups ?? Enumerable.Empty<PropertyGroup>()).
+      this.PropertyGroups = this.CreatePropertyGroups();
+    }
+
+    /// <summary>
+    /// New group objects from the raw metadata. A group with a null name is keyed as the empty
+    /// string, which is the same parent name given to ungrouped items.
+    /// </summary>
+    private IDictionary<string, ExtendedPropertyGroup> CreatePropertyGroups() {
+      return (this.Metadata.PropertyGroups ?? Enumerable.Empty<PropertyGroup>()).
         Select(it =>
                new KeyValuePair<string, ExtendedPropertyGroup>(it.GroupName ?? "",
                                                                new ExtendedPropertyGroup(it))).
@@ -384,9 +390,7 @@ namespace RenroMex.Crm.Model.Notes {
 
       if (additionalProperties.Any() || addtionalGroups.Any()) {
         // The copy gets its own group objects, because its layout is rebuilt below.
-        result.PropertyGroups = (this.Metadata.PropertyGroups ?? Enumerable.Empty<PropertyGroup>()).
-          Select(it => new KeyValuePair<string, ExtendedPropertyGroup>(it.GroupName ?? "", new ExtendedPropertyGroup(it))).
-          ToDictionary(StringComparer.InvariantCultureIgnoreCase);
+        result.PropertyGroups = this.CreatePropertyGroups();
       }
 
       if (addtionalGroups.Any()) {
