@@ -69,17 +69,16 @@ namespace RenroMex.Wpf.Infrastructure
 					}
 				}
 				errorMessageDetails += "\n\nStack Trace:\n" + ea.Exception.StackTrace;
+			}
 
-				// The fallback texts apply only in the detailed branch; otherwise caption and
-				// message stay whatever the content lookup returned, possibly null.
-				if (String.IsNullOrEmpty(errorMessage))
-				{
-					errorMessage = "There was an error while performing the requested operation.\n Please contact RenroMex Support.";
-				}
-				if (String.IsNullOrEmpty(errorCaption))
-				{
-					errorCaption = "Error Occured";
-				}
+			// The fallback texts apply whenever the content lookup returned no caption or message.
+			if (String.IsNullOrEmpty(errorMessage))
+			{
+				errorMessage = "There was an error while performing the requested operation.\n Please contact RenroMex Support.";
+			}
+			if (String.IsNullOrEmpty(errorCaption))
+			{
+				errorCaption = "Error Occured";
 			}
 
 			// Handled is set before the balloon and the log call, so an exception thrown by either
