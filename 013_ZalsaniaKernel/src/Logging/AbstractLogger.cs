@@ -54,7 +54,7 @@ namespace Zalsania.Kernel.Logging
             return FormatMessageCallback(message);
         }
         /// <summary>
-        /// Strings go through FormatMessage here, and Log applies it once more. Returns null when
+        /// Strings are returned as they are; Log formats the result once. Returns null when
         /// the object is null or cannot be formatted.
         /// </summary>
         protected virtual string ToStringMessage(object message)
@@ -67,7 +67,7 @@ namespace Zalsania.Kernel.Logging
 
             if (strMsg != null)
             {
-                return FormatMessage(strMsg);
+                return strMsg;
             }
 
             try

@@ -117,6 +117,7 @@ namespace RenroMex.Tests.Kernel013
             var logger = new TextWriterLogger(writer, new FixedClock());
 
             logger.Log("hello", Level.Warn);
+            logger.Log("fish & chips <hot>", Level.Warn);
             logger.Log(new Exception("boom"), Level.Error);
             logger.Log(null);
             logger.Log(new Dictionary<string, object> {{"a", 1}, {"b", new[] {"x", "y"}}}, Level.Debug);
@@ -124,7 +125,8 @@ namespace RenroMex.Tests.Kernel013
 
             var lines = writer.ToString().Split(new[] {Environment.NewLine}, StringSplitOptions.None);
             Assert.Equal("01/02/2024 03:04:05 WARNING: hello", lines[0]);
-            Assert.Equal("01/02/2024 03:04:05 ERROR: <exception>", lines[1]);
+            Assert.Equal("01/02/2024 03:04:05 WARNING: fish &amp; chips &lt;hot&gt;", lines[1]);
+            Assert.Equal("01/02/2024 03:04:05 ERROR: <exception>", lines[2]);
             Assert.Contains("    <message>boom</message>", lines);
             Assert.Equal(new[]
             {
