@@ -72,6 +72,7 @@ namespace RenroMex.Wpf.Infrastructure.Ui
 
         private readonly UserSelectorViewModel userSelectorViewModel;
         private bool isLoaded;
+        private Window ownerWindow;
 
         #endregion
 
@@ -117,10 +118,11 @@ namespace RenroMex.Wpf.Infrastructure.Ui
             Loaded += (s, ea) =>
             {
                 // Window.GetWindow returns null when the control is not inside a Window, and then
-                // no move tracking is set up.
-                var window = Window.GetWindow(this);
-                if (window != null)
-                    window.LocationChanged += OnWindowLocationChanged;
+                // no move tracking is set up. The window is kept for Unloaded, where the control is
+                // already detached and Window.GetWindow no longer finds it.
+                ownerWindow = Window.GetWindow(this);
+                if (ownerWindow != null)
+                    ownerWindow.LocationChanged += OnWindowLocationChanged;
             };
 
             BorderSearch.SizeChanged += (s, ea) =>
@@ -142,9 +144,8 @@ namespace RenroMex.Wpf.Infrastructure.Ui
 
             Unloaded += (s, ea) =>
             {
-                var window = Window.GetWindow(this);
-                if (window != null)
-                    window.LocationChanged -= OnWindowLocationChanged;
+                if (ownerWindow != null)
+                    ownerWindow.LocationChanged -= OnWindowLocationChanged;
             };
 
             Unloaded += (s, ea) =>
