@@ -64,15 +64,15 @@ namespace RenroMex.Kernel.Permissions
 
         public void Configure(string permissionXaml)
         {
-            // Replaces every current permission. Markup that fails to parse or is not a
-            // PermissionManager yields an empty set, which clears them all.
+            // Replaces every current permission. Markup that is not a PermissionManager yields an
+            // empty set, which clears them all; markup that fails to parse throws and changes none.
             SetPermissions(LoadFromXaml(permissionXaml).Permissions);
         }
 
         private static PermissionManager LoadFromXaml(string permissionXaml)
         {
             var destPermissionManager = new PermissionManager();
-            // Any parse exception is swallowed and an empty manager returned.
+            // A parse exception reaches the caller.
             try
             {
                 var newPermissionManager = XamlServices.Parse(permissionXaml) as PermissionManager;
@@ -81,7 +81,7 @@ namespace RenroMex.Kernel.Permissions
             }
             catch 
             {
-                return destPermissionManager;
+                throw;
             }
             return destPermissionManager;
         }

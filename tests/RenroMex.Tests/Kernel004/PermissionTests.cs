@@ -73,16 +73,16 @@ namespace RenroMex.Tests.Kernel004
         }
 
         [Fact]
-        public void BadXamlClearsPermissionsAndUnknownNamesFallBackToSettings()
+        public void BadXamlThrowsAndKeepsPermissionsAndUnknownNamesFallBackToSettings()
         {
             var manager = new PermissionManager(User("Edit", "0"));
             manager.Add("Edit", new Allow());
             Assert.True(manager.IsAllowed("Edit"));
 
-            manager.Configure("<not xaml");
+            Assert.ThrowsAny<Exception>(() => manager.Configure("<not xaml"));
 
-            Assert.Empty(manager);
-            Assert.False(manager.IsAllowed("Edit"));
+            Assert.Single(manager);
+            Assert.True(manager.IsAllowed("Edit"));
             Assert.True(manager.IsAllowed("Missing"));
             Assert.Same(manager.GetPermission("Missing"), manager.GetPermission("MISSING"));
         }
