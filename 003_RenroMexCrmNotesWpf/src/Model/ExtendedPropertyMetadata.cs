@@ -629,14 +629,14 @@ namespace RenroMex.Crm.Notes.Wpf.Model
 
 		private ISpecification<object> CreateRequiredSpecification()
 		{
-			// Null always fails. A non-null value passes only as a non-empty Guid, a DateTime
-			// after MinValue, an int above 0, a non-empty string or a non-empty collection. Any
-			// other type, e.g. decimal or bool, fails, and so does an int of 0 or below.
+			// Null always fails. A non-null value passes as a non-empty Guid, a DateTime after
+			// MinValue, any int, float, decimal or boolean, a non-empty string or a non-empty
+			// collection. Any other type fails.
 			ISpecification<object> spec =
 				new NotNullSpecification<object>().And(new LambdaSpecification<object>(o =>
 							   ((o is Guid && (Guid)o != Guid.Empty) ||
 								(o is DateTime && (DateTime)o > DateTime.MinValue) ||
-								(o is int && (int)o > 0) ||
+								o is int || o is double || o is decimal || o is bool ||
 								(o is String && !String.IsNullOrEmpty((String)o)) ||
 								(o is IEnumerable && ((IEnumerable)o).OfType<Object>().Any()))));
 			return spec;

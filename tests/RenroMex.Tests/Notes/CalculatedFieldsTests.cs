@@ -88,5 +88,20 @@ namespace RenroMex.Tests.Notes
             Assert.Throws<DivideByZeroException>(() => configured["PerUnitOfNothing"].GetValue(entity));
             Assert.Equal(6.0, configured["Total"].GetValue(entity));
         }
+
+        [Fact]
+        public void ARequiredFieldPassesWithAnyValueOfItsTypeAndFailsWhenEmpty()
+        {
+            var metadata = new EntityMetadata { ObjectType = "Machine", IsCustom = true };
+            Func<string, ExtendedPropertyMetadata> required = type => ExtendedPropertyMetadata.Create(metadata, new PropertyMetadata { Key = "Field", Type = type, IsRequired = true });
+
+            Assert.Empty(required("int").Validate(0));
+            Assert.Empty(required("float").Validate(2.5));
+            Assert.Empty(required("decimal").Validate(0m));
+            Assert.Empty(required("boolean").Validate(false));
+            Assert.Empty(required("string").Validate("x"));
+            Assert.NotEmpty(required("string").Validate(""));
+            Assert.NotEmpty(required("float").Validate(null));
+        }
     }
 }
