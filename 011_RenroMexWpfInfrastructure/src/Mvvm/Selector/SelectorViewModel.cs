@@ -79,8 +79,12 @@ namespace RenroMex.Wpf.Infrastructure.Mvvm.Selector
 
         public void RefreshPossibleItems(IEnumerable<T> newPossibleItems)
         {
+            var previousSelectedItems = selectedItems.ToList();
             PossibleItems =
                 new ObservableCollection<SelectableViewModel<T>>(newPossibleItems.Select(SelectableViewModel<T>.Parse));
+            // Selected values that are still possible stay selected; the others leave SelectedItems.
+            if (!RefreshSelectedItems(previousSelectedItems))
+                RefreshSelectedItems();
         }
 
         void RefreshSelectedItems()
