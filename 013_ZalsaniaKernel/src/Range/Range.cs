@@ -183,7 +183,8 @@ namespace Zalsania.Kernel.Range {
         }
 
         /// <summary>
-        /// The empty range is a subset of every non-empty range.
+        /// The empty range is a subset of every non-empty range. A closed end also includes an open
+        /// end at the same point, so [1, 3] includes [1, 3).
         /// </summary>
         public virtual bool Includes(Range<T> other) {
             if (other.IsEmpty) {
@@ -193,7 +194,8 @@ namespace Zalsania.Kernel.Range {
             var normalized = Normalize();
             var otherNormalized = other.Normalize();
 
-            return normalized.Includes(otherNormalized.LowerLimit) && normalized.Includes(otherNormalized.UpperLimit);
+            return (normalized.Includes(otherNormalized.LowerLimit) || normalized.LowerLimit.Contains(otherNormalized.LowerLimit.Point)) &&
+                (normalized.Includes(otherNormalized.UpperLimit) || normalized.UpperLimit.Contains(otherNormalized.UpperLimit.Point));
         }
 
         public virtual bool Overlaps(Range<T> range) {

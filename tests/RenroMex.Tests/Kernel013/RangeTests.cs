@@ -29,6 +29,7 @@ namespace RenroMex.Tests.Kernel013
             Assert.Equal("[1, 5]", lower.Include(upper).ToString());
             Assert.Equal("(2, 3)", lower.Overlap(Range<double>.OpenFrom(2)).ToString());
             Assert.True(Range<double>.ClosedFrom(1).Includes(lower) && !lower.Includes(Range<double>.Create(2, 3)));
+            Assert.True(Range<double>.Create(1, 3).Includes(lower) && !lower.Includes(Range<double>.Create(1, 3)));
             Assert.True(Range<double>.Create(3, 3, false, true).IsEmpty);
         }
 
