@@ -73,16 +73,9 @@ namespace RenroMex.Kernel.Permissions
         {
             var destPermissionManager = new PermissionManager();
             // A parse exception reaches the caller.
-            try
-            {
-                var newPermissionManager = XamlServices.Parse(permissionXaml) as PermissionManager;
-                if (newPermissionManager != null)
-                    return newPermissionManager;
-            }
-            catch 
-            {
-                throw;
-            }
+            var newPermissionManager = XamlServices.Parse(permissionXaml) as PermissionManager;
+            if (newPermissionManager != null)
+                return newPermissionManager;
             return destPermissionManager;
         }
 
